@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Scales against a 1920x1080 reference and halves it; at 960x540 the scale is 0.25.
+/// </summary>
+public class Set_Arrow_2 : MonoBehaviour {
+    // Start is called before the first frame update
+    void Start () {
+        this.GetComponent<RectTransform> ().localScale = new Vector3 (((float) Screen.width / 1920f) / 2, ((float) Screen.height / 1080f) / 2, 0);
+        // Offset in screen fractions: right of centre by 5.2% of width, up 2.7% of height.
+        this.GetComponent<RectTransform> ().localPosition = new Vector3 (0.052447915f * (float) Screen.width, 0.027389f * (float) Screen.height, 0.0f);
+    }
+}

@@ -18,6 +18,10 @@ public class Between_Scene_Values : MonoBehaviour
 	public static float m_zoom;
 	public static int m_look_at;
 
+	// Language codes of the save (Saved_Data.m_language), as Save_Load_Manager maps the system language.
+	public const int s_Language_English = 1;
+	public const int s_Language_French = 2;
+
 	//Pour le boutons Credits
 	public static bool m_credits_clicked_from_main_menu;
 

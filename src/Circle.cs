@@ -100,8 +100,8 @@ public class Circle : MonoBehaviour
 			m_last_mouse_distance = Mathf.Sqrt(Mathf.Pow(m_world_mouse_position_relative_to_GameObj.x, 2) + Mathf.Pow(m_world_mouse_position_relative_to_GameObj.y, 2));
 
 			//Save the last position of the arrow too, to add the movement
-			Vector3 m_pos = transform.position - m_arrow_script.m_attached_object.transform.position;
-			m_last_arrow_theta = Mathf.Atan2(m_pos.y, m_pos.x);
+			Vector3 l_pos = transform.position - m_arrow_script.m_attached_object.transform.position;
+			m_last_arrow_theta = Mathf.Atan2(l_pos.y, l_pos.x);
 			m_last_arrow_distance = m_arrow_script.Get_Line_Length();
 
 			//Remove se premier mouvement

@@ -190,7 +190,7 @@ public class Orbit : MonoBehaviour
 
         Object_Type object_type = GetComponent<Type>().m_type;
 
-        if (object_type == Object_Type.Player || object_type == Object_Type.Normal_Planet || object_type == Object_Type.Big_Planet || object_type == Object_Type.Antimatter || object_type == Object_Type.Black_Hole)
+        if (object_type == Object_Type.Small_Planet || object_type == Object_Type.Normal_Planet || object_type == Object_Type.Big_Planet || object_type == Object_Type.Antimatter || object_type == Object_Type.Black_Hole)
             m_stucknest = 1.0f;
         else if (object_type == Object_Type.Sun)
             m_stucknest = 2.0f;

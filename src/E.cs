@@ -7,10 +7,10 @@ public static class E
 {
     public enum Level
     {
-        // Nothing in the code fixes this one: Number_of_Stars never makes the God scream for it.
-        // It comes before Antimatter, as in God_Basic_Interraction.Tutorial.
-        Red_Arrow = 4,
-        // The star counts at which Number_of_Stars shows the screaming God.
+        // The star counts at which Number_of_Stars shows the screaming God (8, 16, 32, 40). No
+        // name in the code ties Red_Arrow to a count: it takes 40, the one left, as God_Screaming
+        // must load a scene there or level select keeps every button locked.
+        Red_Arrow = 40,
         Antimatter = 8,
         Neutron_Star = 16,
         Wormholes = 32

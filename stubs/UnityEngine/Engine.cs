@@ -20,6 +20,8 @@ namespace UnityEngine
         }
 
         static readonly List<GameObject> s_objects = new List<GameObject>();
+        // Scripts in the order they were added: Start, Update and the other messages follow it.
+        static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         static readonly List<(Object obj, float time)> s_destroys = new List<(Object, float)>();
         static readonly List<Component> s_pendingAwake = new List<Component>();
@@ -72,6 +74,7 @@ namespace UnityEngine
                     c.m_destroyed = true;
             }
             s_objects.Clear();
+            s_behaviours.Clear();
             s_coroutines.Clear();
             s_destroys.Clear();
             s_pendingAwake.Clear();
@@ -199,16 +202,8 @@ namespace UnityEngine
 
         static List<MonoBehaviour> LiveBehaviours()
         {
-            List<MonoBehaviour> result = new List<MonoBehaviour>();
-            foreach (GameObject go in SceneObjects())
-            {
-                if (!go.activeInHierarchy)
-                    continue;
-                foreach (Component c in go.m_components)
-                    if (c is MonoBehaviour b && b.m_enabled && !b.m_destroyed)
-                        result.Add(b);
-            }
-            return result;
+            s_behaviours.RemoveAll(b => b.m_destroyed);
+            return s_behaviours.FindAll(b => b.m_enabled && b.gameObject.activeInHierarchy);
         }
 
         static void Awaken(Component c)
@@ -226,7 +221,11 @@ namespace UnityEngine
 
         internal static void ComponentAdded(Component c)
         {
-            if (c.gameObject.m_prefab || !c.gameObject.activeInHierarchy)
+            if (c.gameObject.m_prefab)
+                return;
+            if (c is MonoBehaviour b)
+                s_behaviours.Add(b);
+            if (!c.gameObject.activeInHierarchy)
                 return;
             if (s_loading)
                 s_pendingAwake.Add(c);
@@ -490,7 +489,13 @@ namespace UnityEngine
                 root.transform.rotation = pose.Value.rotation;
             }
             foreach (GameObject go in created)
+            {
                 Register(go);
+                if (!go.m_prefab)
+                    foreach (Component c in go.m_components)
+                        if (c is MonoBehaviour b)
+                            s_behaviours.Add(b);
+            }
             if (!root.m_prefab && root.activeInHierarchy)
             {
                 foreach (GameObject go in created)
@@ -578,7 +583,8 @@ namespace UnityEngine
             {
                 s_loading = false;
             }
-            List<Component> pending = new List<Component>(s_pendingAwake);
+            HashSet<Component> seen = new HashSet<Component>();
+            List<Component> pending = s_pendingAwake.FindAll(c => seen.Add(c));
             s_pendingAwake.Clear();
             foreach (Component c in pending)
                 if (!c.m_destroyed && c.gameObject.activeInHierarchy)

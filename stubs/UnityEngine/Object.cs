@@ -119,6 +119,17 @@ namespace UnityEngine
             Engine.Register(this);
         }
 
+        public GameObject(string name, params System.Type[] components) : this(name)
+        {
+            foreach (System.Type type in components)
+            {
+                if (type == typeof(RectTransform))
+                    UseRectTransform();
+                else
+                    AddComponent(type);
+            }
+        }
+
         internal GameObject(string name, bool prefab)
         {
             this.name = name;
@@ -167,6 +178,12 @@ namespace UnityEngine
             component.name = name;
             if (component is IRectTransformOwner && !(transform is RectTransform))
                 UseRectTransform();
+            // A root overlay canvas covers the screen, its centre at the middle of the screen.
+            if (component is Canvas && transform.parent == null)
+            {
+                transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+                ((RectTransform)transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+            }
             m_components.Add(component);
             Engine.ComponentAdded(component);
             return component;

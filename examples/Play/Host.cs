@@ -162,6 +162,7 @@ namespace Play
             if (words.Length == 0 || words[0].StartsWith("#"))
                 return true;
             Out.WriteLine("> " + line.Trim());
+            int scene = Engine.ActiveScene;
             Dictionary<Text, string> before = new Dictionary<Text, string>();
             foreach (Text text in OnScreenTexts())
                 before[text] = Visible(text.text);
@@ -199,9 +200,11 @@ namespace Play
             {
                 Out.WriteLine("  " + e.Message);
             }
-            foreach (Text text in OnScreenTexts())
-                if (before.TryGetValue(text, out string old) && old != Visible(text.text))
-                    Out.WriteLine("  text " + text.name + ": " + Visible(text.text));
+            // A new scene is news enough; within a scene, every text that changed or came on screen.
+            if (Engine.ActiveScene == scene)
+                foreach (Text text in OnScreenTexts())
+                    if (before.TryGetValue(text, out string old) ? old != Visible(text.text) : Visible(text.text).Length > 0)
+                        Out.WriteLine("  text " + text.name + ": " + Visible(text.text));
             return !Application.QuitRequested;
         }
 

@@ -74,6 +74,9 @@ namespace Play
                 int buildIndex = n + 1;
                 Button level = Make.Button("Level " + n, holder.transform, () => loader.LoadScene(buildIndex));
                 levelButtons[n - 1] = level;
+                // Menu lays out six pages of nine; the levels past them wait on a seventh page.
+                if (n > 54)
+                    level.transform.position = new Vector3(Screen.width * (6.5f + ((n - 55) / 3 - 1) * 0.32f), Screen.height * (0.63f - (n - 55) % 3 * 0.22f), 0);
                 Text levelText = Make.Text("Level " + n + " Text", level.transform, n.ToString());
                 Image star = Make.Image("Level " + n + " Star", level.transform);
                 GameObject lockObject = Make.Image("Level " + n + " Lock", level.transform).gameObject;

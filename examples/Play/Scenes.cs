@@ -18,6 +18,9 @@ namespace Play
 
         static GameObject s_bsvPrefab;
 
+        /// <summary>The layout of each level's build index (tests give their own).</summary>
+        public static System.Func<int, LevelLayout> LevelLayouts = Levels.For;
+
         public static void Build(int buildIndex)
         {
             // Every scene starts with the loader, so the save is read before any other script starts.
@@ -27,7 +30,7 @@ namespace Play
             else if (buildIndex == LevelSelect)
                 Play.LevelSelect.Build();
             else if (buildIndex >= FirstLevel && buildIndex <= LastLevel)
-                Level.Build(Levels.For(buildIndex), buildIndex);
+                Level.Build(LevelLayouts(buildIndex), buildIndex);
             else if (buildIndex == TheEnd)
                 Ending.BuildTheEnd();
             else if (buildIndex == Credits)

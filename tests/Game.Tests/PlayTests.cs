@@ -1,0 +1,111 @@
+using Play;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PlayTests : GameTest
+    {
+        [Fact]
+        public void Play_reaches_level_select_then_a_level_and_back()
+        {
+            StartGame(Save(0));
+
+            OpenLevel(1);
+            Assert.NotNull(GameObject.Find("Force Controller Canvas"));
+            Assert.Equal("Sun", OrbitManager.m_orbit_arround.name);
+            Host.Click("Back Button");
+            Host.Wait(1.5f);
+
+            Assert.Equal(Scenes.LevelSelect, Engine.ActiveScene);
+            NoErrors();
+        }
+
+        [Fact]
+        public void A_full_orbit_inside_the_ring_wins_the_level_and_its_star()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+
+            AimAndStart(5.6f);
+            Host.Wait(20);
+            Assert.Equal(Scenes.FirstLevel, Engine.ActiveScene);
+            Host.Wait(3);
+
+            Assert.Equal(Scenes.LevelSelect, Engine.ActiveScene);
+            Assert.Equal(1, PlayerPrefs.GetInt("m_level_1_succeeded"));
+            Host.Wait(2);
+            Assert.Equal("1", TextOf("Star Count Text"));
+            Assert.True(Host.Find("Level 2").GetComponent<UnityEngine.UI.Button>().interactable);
+            NoErrors();
+        }
+
+        [Fact]
+        public void An_aim_that_leaves_the_ring_never_wins()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+
+            AimAndStart(6f);
+            Host.Wait(30);
+
+            Assert.Equal(Scenes.FirstLevel, Engine.ActiveScene);
+            Assert.Equal(0, Between_Scene_Values.m_saved_data.Get_if_Level_Completed(0));
+            NoErrors();
+        }
+
+        [Fact]
+        public void The_force_and_angle_buttons_change_the_launch_velocity_while_held()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+            Vector3 before = Body("Earth").Get_Velocity();
+
+            Host.Hold("Add Force Button");
+            Host.Wait(0.5f);
+            Host.Release("Add Force Button");
+            Vector3 stronger = Body("Earth").Get_Velocity();
+            Host.Hold("Add Angle Button");
+            Host.Wait(0.5f);
+            Host.Release("Add Angle Button");
+            Vector3 turned = Body("Earth").Get_Velocity();
+
+            Assert.True(stronger.magnitude > before.magnitude + 0.3f);
+            Assert.Equal(0, stronger.x, 3);
+            Assert.True(turned.x > 0.5f);
+            Assert.Equal(stronger.magnitude, turned.magnitude, 3);
+            NoErrors();
+        }
+
+        [Fact]
+        public void The_speed_slider_sets_the_time_scale_of_the_run()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+
+            Host.Slide("Speed Slider", 2);
+            Host.Click("StartButton");
+
+            Assert.Equal(2f, Time.timeScale);
+            NoErrors();
+        }
+
+        [Fact]
+        public void A_planet_that_falls_into_the_sun_explodes_and_the_level_restarts()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+
+            Host.Click("StartButton");
+            Host.Wait(5);
+            Assert.False(Host.Find("Earth System").transform.GetChild(0).gameObject.activeSelf);
+            Host.Wait(2);
+
+            Assert.Equal(Scenes.FirstLevel, Engine.ActiveScene);
+            Assert.True(GameObject.Find("StartButton").activeSelf);
+            Assert.Equal(new Vector3(10, 0, 0), Body("Earth").transform.position);
+            Assert.Equal(1, Between_Scene_Values.m_number_of_try);
+            NoErrors();
+        }
+    }
+}

@@ -38,8 +38,7 @@ namespace Play
 
     /// <summary>
     /// The level table: a plain layout everywhere (a sun and the player's small planet to put in
-    /// orbit inside the ring), plus the body that a level introduces at the scenes that E.Scene names
-    /// (and the black hole, named by the screaming God at 40 stars).
+    /// orbit inside the ring), plus the body that a level introduces at the scenes that E.Scene names.
     /// </summary>
     public static class Levels
     {
@@ -59,13 +58,7 @@ namespace Play
         public static LevelLayout For(int buildIndex)
         {
             LevelLayout layout = Plain();
-            if (buildIndex == (int)E.Scene.Red_Arrow)
-            {
-                // A planet whose fixed (red) arrow sets it in its own wide orbit.
-                layout.Bodies.Add(new BodySpec { Name = "Mars", Kind = Type.Object_Type.Normal_Planet, Position = new Vector3(0, -20, 0), Velocity = new Vector3(3.6f, 0, 0), Mass = 2, Scale = 1.5f, Arrow = true });
-                layout.Tutorial = God_Basic_Interraction.Tutorial.Red_Arrow;
-            }
-            else if (buildIndex == (int)E.Scene.Antimatter)
+            if (buildIndex == (int)E.Scene.Antimatter)
             {
                 layout.Bodies.Add(new BodySpec { Name = "Antimatter", Kind = Type.Object_Type.Antimatter, Position = new Vector3(-30, 20, 0), Mass = 5 });
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Antimatter;
@@ -81,10 +74,11 @@ namespace Play
                 layout.Bodies.Add(new BodySpec { Name = "Wormhole 2", Kind = Type.Object_Type.Wormhole, Position = new Vector3(20, 15, 0), Mass = 0, Scale = 1.5f });
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Wormholes;
             }
-            else if (buildIndex == 40 + Scenes.FirstLevel)
+            else if (buildIndex == (int)E.Scene.Red_Arrow)
             {
-                layout.Bodies.Add(new BodySpec { Name = "Black Hole", Kind = Type.Object_Type.Black_Hole, Position = new Vector3(-30, 0, 0), Mass = 20, Scale = 1.5f });
-                layout.Tutorial = God_Basic_Interraction.Tutorial.Blackholes;
+                // The black hole that the God screams about at 40 stars, sent away by its fixed (red) arrow.
+                layout.Bodies.Add(new BodySpec { Name = "Black Hole", Kind = Type.Object_Type.Black_Hole, Position = new Vector3(-30, 0, 0), Velocity = new Vector3(-1, 0, 0), Mass = 20, Scale = 1.5f, Arrow = true });
+                layout.Tutorial = God_Basic_Interraction.Tutorial.Red_Arrow;
             }
             return layout;
         }

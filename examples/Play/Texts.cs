@@ -70,8 +70,8 @@ namespace Play
             {
                 case God_Basic_Interraction.Tutorial.Red_Arrow:
                     return francais
-                        ? new[] { "Une flèche rouge ne change pas: cet astre part toujours de la même façon.", "Prévois ton orbite autour de lui.", "Salut!" }
-                        : new[] { "A red arrow cannot be changed: that body always starts the same way.", "Plan your orbit around it.", "Bye!" };
+                        ? new[] { "Voici un trou noir. Près de lui, le temps ralentit et tout rapetisse.", "Sa flèche rouge ne change pas: il part toujours de la même façon.", "Salut!" }
+                        : new[] { "This is a black hole. Near it, time slows down and everything shrinks.", "Its red arrow cannot be changed: it always starts the same way.", "Bye!" };
                 case God_Basic_Interraction.Tutorial.Antimatter:
                     return francais
                         ? new[] { "Voici de l'antimatière.", "Elle repousse la matière, et les deux disparaissent quand elles se touchent.", "Salut!" }
@@ -84,10 +84,6 @@ namespace Play
                     return francais
                         ? new[] { "Voici des trous de ver.", "Ce qui entre dans l'un sort par l'autre.", "Salut!" }
                         : new[] { "These are wormholes.", "What goes into one comes out of the other.", "Bye!" };
-                case God_Basic_Interraction.Tutorial.Blackholes:
-                    return francais
-                        ? new[] { "Voici un trou noir.", "Près de lui, le temps ralentit et tout rapetisse.", "Salut!" }
-                        : new[] { "This is a black hole.", "Near it, time slows down and everything shrinks.", "Bye!" };
                 case God_Basic_Interraction.Tutorial.Vacation_Extented:
                     return francais
                         ? new[] { "Merci! Mes vacances sont prolongées.", "De nouveaux niveaux sont ouverts.", "Salut!" }

@@ -75,13 +75,20 @@ namespace Play
                 Frame();
         }
 
-        /// <summary>The active object with this name.</summary>
+        /// <summary>The active object with this name; "name#2" is the second one with that name.</summary>
         public static GameObject Find(string name)
         {
-            GameObject go = GameObject.Find(name);
-            if (go == null)
-                throw new ArgumentException("No active object named '" + name + "'");
-            return go;
+            int n = 1;
+            Match numbered = Regex.Match(name, "^(.*)#([0-9]+)$");
+            if (numbered.Success)
+            {
+                name = numbered.Groups[1].Value;
+                n = int.Parse(numbered.Groups[2].Value);
+            }
+            foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+                if (t.name == name && --n == 0)
+                    return t.gameObject;
+            throw new ArgumentException("No active object named '" + name + "'");
         }
 
         public static void Click(string name)

@@ -525,7 +525,6 @@ namespace UnityEngine
                     continue;
                 Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
                 cc.gameObject = copy;
-                cc.name = source.name;
                 copy.m_components.Add(cc);
                 map[c] = cc;
             }

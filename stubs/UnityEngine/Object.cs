@@ -11,7 +11,7 @@ namespace UnityEngine
         internal bool m_destroyed;
         string m_name = "";
 
-        public string name
+        public virtual string name
         {
             get { return m_name; }
             set { m_name = value; }
@@ -175,7 +175,6 @@ namespace UnityEngine
         {
             Component component = (Component)System.Activator.CreateInstance(componentType, true);
             component.gameObject = this;
-            component.name = name;
             if (component is IRectTransformOwner && !(transform is RectTransform))
                 UseRectTransform();
             // A root overlay canvas covers the screen, its centre at the middle of the screen.
@@ -294,6 +293,13 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
+
+        // A component's name is its object's name.
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
 
         public string tag
         {

@@ -77,7 +77,7 @@ namespace Play
 
             // The ring follows the orbited body with its manager, and is built before it.
             GameObject orbitManager = Make.Obj("Orbit Manager");
-            Make.Obj("Disc", orbitManager.transform).Add<Disc>(d =>
+            Disc disc = Make.Obj("Disc", orbitManager.transform).Add<Disc>(d =>
             {
                 d.m_number_of_lines = layout.RingLines;
                 d.m_a = layout.RingRadius;
@@ -88,6 +88,7 @@ namespace Play
                 d.m_green_line_material = Make.Material("ring green");
                 d.m_disc_material = Make.Material("disc");
             });
+            Make.Obj("Orbit Mesh", disc.transform).Add<OrbitMesh>(m => m.m_material = Make.Material("band"));
             orbitManager.Add<OrbitManager>(o =>
             {
                 o.object_in_orbit = bodies[layout.Orbiter];
@@ -123,8 +124,14 @@ namespace Play
                 Tutorial(canvas, start, exit, back, content, slider, circle, gameOver.GetComponent<Text>(), planet, layout);
             else
                 Hint<Hint>(canvas, planet, layout);
+            // The God who introduces the level's new body, once.
             if (layout.Tutorial != null)
-                GodTutorial(canvas, layout.Tutorial.Value, back, start, exit);
+                Scenes.God("God", canvas, true, layout.Tutorial.Value, g =>
+                {
+                    g.m_Back_Button = back;
+                    g.m_Start_Button = start;
+                    g.m_Stop_Button = exit;
+                });
         }
 
         /// <summary>A body in its own container, with its arrow (and the arrow's circle and head) beside it.</summary>
@@ -211,7 +218,11 @@ namespace Play
                 GameObject circle = Make.Obj(spec.Name + " Circle", arrow.transform);
                 circle.Add<CircleCollider2D>();
                 circle.Add<Circle>(c => c.m_radius = 0.5f);
-                Make.Obj(spec.Name + " Arrow Head", arrow.transform).Add<Triangle>();
+                // The arrow head can be dragged too: it moves the arrow's tip by the mouse's movement.
+                GameObject head = Make.Obj(spec.Name + " Arrow Head", arrow.transform);
+                head.Add<Triangle>();
+                head.Add<CircleCollider2D>();
+                head.Add<DragAndDropArrow>();
             }
             return body;
         }
@@ -338,28 +349,6 @@ namespace Play
                 j.m_Start_Button = start;
                 j.m_Stop_Button = exit;
                 j.m_Hint_Script = hint;
-            });
-        }
-
-        /// <summary>The God who introduces a level's new body, once.</summary>
-        static void GodTutorial(Transform canvas, God_Basic_Interraction.Tutorial tutorial, GameObject back, Button start, Button exit)
-        {
-            GameObject godCanvas = Make.Ui("God Canvas", canvas);
-            God_Basic_Interraction god = null;
-            Scenes.DialogueParts parts = Scenes.DialogueUi("God", godCanvas.transform, () => god.DisplayNextSentence());
-            god = Make.Obj("God Tutorial", godCanvas.transform).Add<God_Basic_Interraction>(g =>
-            {
-                g.m_tutorial = tutorial;
-                g.dialogue = Make.Dialogue(Texts.God(tutorial, false));
-                g.dialogue_francais = Make.Dialogue(Texts.God(tutorial, true));
-                g.dialogueText = parts.Text;
-                g.m_next_bubble_animator = parts.Arrow;
-                g.m_God = parts.God;
-                g.m_Bubble = parts.Bubble;
-                g.m_animation_curve = Make.Rise();
-                g.m_Back_Button = back;
-                g.m_Start_Button = start;
-                g.m_Stop_Button = exit;
             });
         }
 

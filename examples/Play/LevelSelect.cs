@@ -122,8 +122,8 @@ namespace Play
                 p.m_maybe_text = maybeText;
             });
 
-            GameObject youWontBelieve = GodCanvas("You Won't Believe This", God_Basic_Interraction.Tutorial.You_Wont_Believe_This, null);
-            GameObject thankYou = GodCanvas("Thank You", God_Basic_Interraction.Tutorial.Vacation_Extented, youWontBelieve);
+            GameObject youWontBelieve = Scenes.God("You Won't Believe This", null, false, God_Basic_Interraction.Tutorial.You_Wont_Believe_This, g => { });
+            GameObject thankYou = Scenes.God("Thank You", null, false, God_Basic_Interraction.Tutorial.Vacation_Extented, g => g.m_God_You_Wont_Believe_This = youWontBelieve);
 
             GameObject screamingCanvas = Make.Ui("Screaming God Canvas", null, false);
             GameObject screamingGod = Make.Image("Screaming God", screamingCanvas.transform).gameObject;
@@ -237,27 +237,6 @@ namespace Play
         {
             Button button = Make.Button(name, parent, onClick);
             return Make.Text(name + " Text", button.transform, label);
-        }
-
-        /// <summary>A God who talks once shown: "you won't believe this" or the thank-you.</summary>
-        static GameObject GodCanvas(string name, God_Basic_Interraction.Tutorial tutorial, GameObject hidden)
-        {
-            GameObject godCanvas = Make.Ui(name + " Canvas", null, false);
-            God_Basic_Interraction god = null;
-            Scenes.DialogueParts parts = Scenes.DialogueUi(name, godCanvas.transform, () => god.DisplayNextSentence());
-            god = Make.Obj(name + " God", godCanvas.transform).Add<God_Basic_Interraction>(g =>
-            {
-                g.m_tutorial = tutorial;
-                g.dialogue = Make.Dialogue(Texts.God(tutorial, false));
-                g.dialogue_francais = Make.Dialogue(Texts.God(tutorial, true));
-                g.dialogueText = parts.Text;
-                g.m_next_bubble_animator = parts.Arrow;
-                g.m_God = parts.God;
-                g.m_Bubble = parts.Bubble;
-                g.m_animation_curve = Make.Rise();
-                g.m_God_You_Wont_Believe_This = hidden;
-            });
-            return godCanvas;
         }
     }
 }

@@ -92,11 +92,35 @@ namespace Play
         public static DialogueParts DialogueUi(string prefix, Transform parent, UnityEngine.Events.UnityAction next)
         {
             DialogueParts parts = new DialogueParts();
-            parts.God = Make.Image(prefix + " God", parent).gameObject;
+            parts.God = Make.Image(prefix + " Figure", parent).gameObject;
             parts.Bubble = Make.Button(prefix + " Bubble", parent, next).gameObject;
             parts.Text = Make.Text(prefix + " Text", parts.Bubble.transform);
             parts.Arrow = Make.Image(prefix + " Next Arrow", parts.Bubble.transform).gameObject.Add<Animator>();
             return parts;
+        }
+
+        /// <summary>
+        /// A God who talks once shown (God_Basic_Interraction), in a canvas of its own that it hides
+        /// when done; set gives the fields that differ from one God to another.
+        /// </summary>
+        public static GameObject God(string name, Transform parent, bool active, God_Basic_Interraction.Tutorial tutorial, System.Action<God_Basic_Interraction> set)
+        {
+            GameObject godCanvas = Make.Ui(name + " Canvas", parent, active);
+            God_Basic_Interraction god = null;
+            DialogueParts parts = DialogueUi(name, godCanvas.transform, () => god.DisplayNextSentence());
+            god = Make.Obj(name, godCanvas.transform).Add<God_Basic_Interraction>(g =>
+            {
+                g.m_tutorial = tutorial;
+                g.dialogue = Make.Dialogue(Texts.God(tutorial, false));
+                g.dialogue_francais = Make.Dialogue(Texts.God(tutorial, true));
+                g.dialogueText = parts.Text;
+                g.m_next_bubble_animator = parts.Arrow;
+                g.m_God = parts.God;
+                g.m_Bubble = parts.Bubble;
+                g.m_animation_curve = Make.Rise();
+                set(g);
+            });
+            return godCanvas;
         }
     }
 }

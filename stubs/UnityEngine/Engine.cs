@@ -225,54 +225,55 @@ namespace UnityEngine
                 return;
             if (c is MonoBehaviour b)
                 s_behaviours.Add(b);
-            if (!c.gameObject.activeInHierarchy)
-                return;
+            if (c.gameObject.activeInHierarchy)
+                Wake(c);
+        }
+
+        // The object and the descendants whose active state follows it (those active themselves).
+        static void Hierarchy(GameObject go, List<GameObject> result)
+        {
+            result.Add(go);
+            foreach (Transform child in go.transform.m_children)
+                if (child.gameObject.m_activeSelf)
+                    Hierarchy(child.gameObject, result);
+        }
+
+        static void Wake(Component c)
+        {
             if (s_loading)
                 s_pendingAwake.Add(c);
             else
                 Awaken(c);
         }
 
-        static void Hierarchy(GameObject go, List<GameObject> result)
+        static void WakeActive(List<GameObject> objects)
         {
-            result.Add(go);
-            foreach (Transform child in go.transform.m_children)
-                Hierarchy(child.gameObject, result);
+            foreach (GameObject g in objects)
+                if (g.activeInHierarchy)
+                    foreach (Component c in g.m_components.ToArray())
+                        Wake(c);
         }
 
         internal static void ActiveChanged(GameObject go, bool wasActive)
         {
-            if (go.m_prefab)
+            if (go.m_prefab || wasActive == go.activeInHierarchy)
                 return;
-            bool nowActive = go.activeInHierarchy;
-            if (wasActive == nowActive)
-                return;
-            List<GameObject> all = new List<GameObject>();
-            Hierarchy(go, all);
-            foreach (GameObject g in all)
+            List<GameObject> changed = new List<GameObject>();
+            Hierarchy(go, changed);
+            if (!wasActive)
             {
-                if (nowActive)
+                WakeActive(changed);
+                return;
+            }
+            foreach (GameObject g in changed)
+            {
+                foreach (Component c in g.m_components.ToArray())
                 {
-                    if (!g.activeInHierarchy)
-                        continue;
-                    foreach (Component c in g.m_components.ToArray())
+                    if (c is MonoBehaviour b)
                     {
-                        if (s_loading)
-                            s_pendingAwake.Add(c);
-                        else
-                            Awaken(c);
-                    }
-                }
-                else if (g.m_activeSelf)
-                {
-                    foreach (Component c in g.m_components.ToArray())
-                    {
-                        if (c is MonoBehaviour b)
-                        {
-                            b.StopAllCoroutines();
-                            if (b.m_enabled && b.m_awakeDone)
-                                Send(b, "OnDisable");
-                        }
+                        b.StopAllCoroutines();
+                        if (b.m_enabled && b.m_awakeDone)
+                            Send(b, "OnDisable");
                     }
                 }
             }
@@ -496,21 +497,8 @@ namespace UnityEngine
                         if (c is MonoBehaviour b)
                             s_behaviours.Add(b);
             }
-            if (!root.m_prefab && root.activeInHierarchy)
-            {
-                foreach (GameObject go in created)
-                {
-                    if (!go.activeInHierarchy)
-                        continue;
-                    foreach (Component c in go.m_components.ToArray())
-                    {
-                        if (s_loading)
-                            s_pendingAwake.Add(c);
-                        else
-                            Awaken(c);
-                    }
-                }
-            }
+            if (!root.m_prefab)
+                WakeActive(created);
             return map[original];
         }
 

@@ -112,7 +112,7 @@ namespace Game.Tests
             Host.Click("Extend Vacation Button");
             Assert.Equal(1, PlayerPrefs.GetInt("m_game_bought"));
             Assert.True(Host.Find("Level 8").GetComponent<Button>().interactable);
-            Assert.NotNull(GameObject.Find("Thank You God"));
+            Assert.NotNull(GameObject.Find("Thank You"));
             Assert.Null(GameObject.Find("Extend Vacation Button"));
             NoErrors();
         }
@@ -127,7 +127,7 @@ namespace Game.Tests
 
             Assert.Equal(Scenes.LevelSelect, Engine.ActiveScene);
             Assert.Equal("7", TextOf("Star Count Text"));
-            Assert.NotNull(GameObject.Find("You Won't Believe This God"));
+            Assert.NotNull(GameObject.Find("You Won't Believe This"));
             NoErrors();
         }
 

@@ -141,6 +141,10 @@ namespace UnityEngine
         {
             OpenedUrls.Add(url);
             Engine.Log("Open URL: " + url);
+            // On a phone, a link to another app (not a web page) opens that app: this one pauses.
+            bool phone = platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
+            if (phone && !url.StartsWith("http://") && !url.StartsWith("https://"))
+                Engine.SendToAll("OnApplicationPause", true);
         }
 
         public static void Quit()

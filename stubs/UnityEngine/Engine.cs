@@ -200,6 +200,13 @@ namespace UnityEngine
                 Send(c, name, argument);
         }
 
+        /// <summary>Sends a message to every running script (the application's pause).</summary>
+        internal static void SendToAll(string name, object argument)
+        {
+            foreach (MonoBehaviour b in LiveBehaviours())
+                Send(b, name, argument);
+        }
+
         static List<MonoBehaviour> LiveBehaviours()
         {
             s_behaviours.RemoveAll(b => b.m_destroyed);

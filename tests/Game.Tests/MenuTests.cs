@@ -79,19 +79,20 @@ namespace Game.Tests
             NoErrors();
         }
 
-        [Fact]
-        public void On_Android_the_links_open_the_store_then_Facebook_with_its_web_page_as_fallback()
+        [Theory]
+        [InlineData(RuntimePlatform.Android, new[] { "market://", "fb://" })]
+        [InlineData(RuntimePlatform.LinuxPlayer, new[] { "http://facebook.com" })]
+        public void Rate_us_opens_the_store_and_Facebook_its_app_or_else_its_web_page(RuntimePlatform platform, string[] opened)
         {
-            StartGame(Save(0), RuntimePlatform.Android);
+            StartGame(Save(0), platform);
             Application.OpenedUrls.Clear();
             Host.Click("Rate Us Button");
             Host.Click("Facebook Button");
-            Assert.Equal(2, Application.OpenedUrls.Count);
             Host.Wait(1.1f);
 
-            Assert.StartsWith("market://", Application.OpenedUrls[0]);
-            Assert.StartsWith("fb://", Application.OpenedUrls[1]);
-            Assert.StartsWith("http://facebook.com", Application.OpenedUrls[2]);
+            Assert.Equal(opened.Length, Application.OpenedUrls.Count);
+            for (int i = 0; i < opened.Length; i++)
+                Assert.StartsWith(opened[i], Application.OpenedUrls[i]);
             NoErrors();
         }
     }

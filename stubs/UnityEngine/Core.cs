@@ -183,28 +183,18 @@ namespace UnityEngine
                 string key = Uri.UnescapeDataString(parts[1]);
                 if (parts[0] == "i")
                     s_values[key] = int.Parse(parts[2], CultureInfo.InvariantCulture);
-                else if (parts[0] == "f")
-                    s_values[key] = float.Parse(parts[2], CultureInfo.InvariantCulture);
                 else
-                    s_values[key] = Uri.UnescapeDataString(parts[2]);
+                    s_values[key] = float.Parse(parts[2], CultureInfo.InvariantCulture);
             }
         }
 
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static void SetString(string key, string value) { Set(key, value); }
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => s_values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key) => GetFloat(key, 0);
         public static float GetFloat(string key, float defaultValue) => s_values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static string GetString(string key) => s_values.TryGetValue(key, out object v) && v is string s ? s : "";
         public static bool HasKey(string key) => s_values.ContainsKey(key);
-
-        public static void DeleteAll()
-        {
-            s_values.Clear();
-            s_dirty = true;
-        }
 
         public static void Save() { Flush(); }
 
@@ -222,9 +212,8 @@ namespace UnityEngine
             List<string> lines = new List<string>();
             foreach (var pair in s_values)
             {
-                string kind = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-                string text = pair.Value is IFormattable f ? f.ToString(null, CultureInfo.InvariantCulture) : Uri.EscapeDataString((string)pair.Value);
-                lines.Add(kind + "\t" + Uri.EscapeDataString(pair.Key) + "\t" + text);
+                string kind = pair.Value is int ? "i" : "f";
+                lines.Add(kind + "\t" + Uri.EscapeDataString(pair.Key) + "\t" + ((IFormattable)pair.Value).ToString(null, CultureInfo.InvariantCulture));
             }
             File.WriteAllLines(s_path, lines);
         }
@@ -309,7 +298,6 @@ namespace UnityEngine
     {
         internal bool m_done;
         public bool isDone => m_done;
-        public float progress => m_done ? 1 : 0;
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -168,8 +168,6 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool HasMessage(Component c, string name) => c is MonoBehaviour && (FindMethod(c.GetType(), name, 0) != null || FindMethod(c.GetType(), name, 1) != null);
-
         /// <summary>Calls a message on one script, with or without its argument, as Unity does.</summary>
         internal static void Send(Component c, string name, object argument = null)
         {
@@ -285,8 +283,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        internal static void ParentChanged(GameObject go, bool wasActive) => ActiveChanged(go, wasActive);
 
         internal static void EnabledChanged(Behaviour b)
         {

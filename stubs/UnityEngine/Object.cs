@@ -138,7 +138,6 @@ namespace UnityEngine
 
         public Transform transform => (Transform)m_components[0];
         public GameObject gameObject => this;
-        public int layer;
 
         public string tag
         {
@@ -281,7 +280,6 @@ namespace UnityEngine
             GameObject other = (GameObject)source;
             name = other.name;
             m_tag = other.m_tag;
-            layer = other.layer;
             m_activeSelf = other.m_activeSelf;
         }
     }
@@ -307,7 +305,6 @@ namespace UnityEngine
             set { gameObject.tag = value; }
         }
 
-        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(System.Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
@@ -346,12 +343,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-                routine.m_done = true;
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_coroutines)
@@ -361,8 +352,5 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { m_invokes.Clear(); }
-        public void CancelInvoke(string methodName) { m_invokes.RemoveAll(i => i.m_method == methodName); }
-        public bool IsInvoking(string methodName) => m_invokes.Exists(i => i.m_method == methodName);
     }
 }

@@ -58,31 +58,21 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
     public class Rigidbody : Component
     {
         Vector3 m_force;
 
         public Vector3 velocity;
         public float mass = 1;
-        public float drag;
         public bool useGravity = true;
-        public bool isKinematic;
 
         public void AddForce(Vector3 force) { m_force += force; }
 
         internal void Integrate(float dt)
         {
-            if (isKinematic)
-            {
-                m_force = Vector3.zero;
-                return;
-            }
             velocity += m_force / mass * dt;
             if (useGravity)
                 velocity += Physics.gravity * dt;
-            velocity *= 1f / (1f + drag * dt);
             transform.position += velocity * dt;
             m_force = Vector3.zero;
         }

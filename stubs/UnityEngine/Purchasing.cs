@@ -69,7 +69,6 @@ namespace UnityEngine.Purchasing
 
         internal ProductCollection(IEnumerable<Product> products) { m_products.AddRange(products); }
 
-        public Product[] all => m_products.ToArray();
         public Product WithID(string id) => m_products.Find(p => p.definition.id == id);
     }
 

@@ -165,8 +165,6 @@ namespace UnityEngine
             }
         }
 
-        public int[] GetTriangles(int submesh) => (int[])m_triangles[submesh].Clone();
-
         public void SetTriangles(int[] triangles, int submesh)
         {
             foreach (int index in triangles)
@@ -208,21 +206,14 @@ namespace UnityEngine
     {
         Mesh m_mesh;
 
-        public Mesh sharedMesh;
-
         public Mesh mesh
         {
             get
             {
                 if (m_mesh == null)
-                {
                     m_mesh = new Mesh { name = gameObject.name };
-                    if (sharedMesh != null)
-                        m_mesh.vertices = sharedMesh.vertices;
-                }
                 return m_mesh;
             }
-            set { m_mesh = value; }
         }
     }
 
@@ -237,7 +228,7 @@ namespace UnityEngine
             get
             {
                 foreach (Camera camera in Engine.FindObjects<Camera>())
-                    if (camera.enabled && camera.CompareTag("MainCamera"))
+                    if (camera.enabled && camera.tag == "MainCamera")
                         return camera;
                 return null;
             }
@@ -328,9 +319,6 @@ namespace UnityEngine
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0, slope), new Keyframe(timeEnd, valueEnd, slope, 0));
         }
 
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) =>
-            new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-
         public float Evaluate(float time)
         {
             if (keys == null || keys.Length == 0)
@@ -407,7 +395,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationClip> m_overrides = new Dictionary<string, AnimationClip>();
 
-        public AnimatorOverrideController() { }
         public AnimatorOverrideController(RuntimeAnimatorController controller) { runtimeAnimatorController = controller; }
 
         public RuntimeAnimatorController runtimeAnimatorController;

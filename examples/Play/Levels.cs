@@ -32,8 +32,6 @@ namespace Play
         public float HintRotation = 90;
         /// <summary>The God tutorial that introduces this level's new body, if any.</summary>
         public God_Basic_Interraction.Tutorial? Tutorial;
-
-        public BodySpec Body(string name) => Bodies.Find(b => b.Name == name);
     }
 
     /// <summary>
@@ -42,9 +40,10 @@ namespace Play
     /// </summary>
     public static class Levels
     {
-        /// <summary>An aim that puts the planet of the plain layout in orbit inside the ring.</summary>
-        public static readonly Vector3 WinningAim = new Vector3(0, 5.58f, 0);
-        /// <summary>The planet's starting aim: too weak, it falls into the sun.</summary>
+        /// <summary>
+        /// The planet's starting aim: too weak, it falls into the sun (level 1's tutorial relies on
+        /// it). An arrow about 5.6 long puts it in orbit inside the ring.
+        /// </summary>
         public static readonly Vector3 StartingAim = new Vector3(0, 3f, 0);
 
         public static LevelLayout Plain()

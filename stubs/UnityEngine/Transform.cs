@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's Transform and RectTransform: a parent chain of local position,
 // rotation and scale, with world values computed through it.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_parent;
         internal readonly List<Transform> m_children = new List<Transform>();
@@ -39,7 +38,6 @@ namespace UnityEngine
 
         public Transform root => m_parent == null ? this : m_parent.root;
         public Transform GetChild(int index) => m_children[index];
-        public IEnumerator GetEnumerator() => new List<Transform>(m_children).GetEnumerator();
 
         public Vector3 position
         {

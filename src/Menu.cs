@@ -127,6 +127,19 @@ public class Menu : MonoBehaviour
     /** Gameobject of the button that loads the level 54. */
     public GameObject m_Level_54_button;
 
+    /** Gameobject of the button that loads the level 55. */
+    public GameObject m_Level_55_button;
+    /** Gameobject of the button that loads the level 56. */
+    public GameObject m_Level_56_button;
+    /** Gameobject of the button that loads the level 57. */
+    public GameObject m_Level_57_button;
+    /** Gameobject of the button that loads the level 58. */
+    public GameObject m_Level_58_button;
+    /** Gameobject of the button that loads the level 59. */
+    public GameObject m_Level_59_button;
+    /** Gameobject of the button that loads the level 60. */
+    public GameObject m_Level_60_button;
+
     /** Gameobject of the combination of all 6x9 buttons. */
     public GameObject m_buttons_holder;
 
@@ -282,9 +295,9 @@ public class Menu : MonoBehaviour
             m_previous_button.SetActive(true);
         }
 
-        // Index 5 is the last of six pages holding 54 buttons, nine per page; this limit must
-        // match the checks in Next_Page and the layout in Set_Buttons.
-        if (m_window_selected >= 5)
+        // Index 6 is the last of seven pages holding 60 buttons, nine per page and six on the
+        // last; this limit must match the checks in Next_Page and the layout in Set_Buttons.
+        if (m_window_selected >= 6)
         {
             m_next_button.SetActive(false);
         }
@@ -363,6 +376,12 @@ public class Menu : MonoBehaviour
         m_Level_52_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
         m_Level_53_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
         m_Level_54_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_55_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_56_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_57_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_58_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_59_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
+        m_Level_60_button.transform.localScale = new Vector3(Screen.width / 1920.0f, Screen.height / 1080.0f, 1.0f);
 
         // Buttons fill each page column by column, three rows per column, and each later page is
         // shifted right by one full Screen.width; level n sits on page (n - 1) / 9.
@@ -420,6 +439,12 @@ public class Menu : MonoBehaviour
         m_Level_52_button.transform.position = new Vector3(m_first_width + 2 * m_gap_width * Screen.width + 5 * Screen.width, m_first_height, 0.0f);
         m_Level_53_button.transform.position = new Vector3(m_first_width + 2 * m_gap_width * Screen.width + 5 * Screen.width, m_first_height - 1.0f * m_gap_height * Screen.height, 0.0f);
         m_Level_54_button.transform.position = new Vector3(m_first_width + 2 * m_gap_width * Screen.width + 5 * Screen.width, m_first_height - 2.0f * m_gap_height * Screen.height, 0.0f);
+        m_Level_55_button.transform.position = new Vector3(m_first_width + 6 * Screen.width, m_first_height, 0.0f);
+        m_Level_56_button.transform.position = new Vector3(m_first_width + 6 * Screen.width, m_first_height - 1.0f * m_gap_height * Screen.height, 0.0f);
+        m_Level_57_button.transform.position = new Vector3(m_first_width + 6 * Screen.width, m_first_height - 2.0f * m_gap_height * Screen.height, 0.0f);
+        m_Level_58_button.transform.position = new Vector3(m_first_width + m_gap_width * Screen.width + 6 * Screen.width, m_first_height, 0.0f);
+        m_Level_59_button.transform.position = new Vector3(m_first_width + m_gap_width * Screen.width + 6 * Screen.width, m_first_height - 1.0f * m_gap_height * Screen.height, 0.0f);
+        m_Level_60_button.transform.position = new Vector3(m_first_width + m_gap_width * Screen.width + 6 * Screen.width, m_first_height - 2.0f * m_gap_height * Screen.height, 0.0f);
     }
     /**
     * Method to adjust next button position
@@ -444,7 +469,7 @@ public class Menu : MonoBehaviour
     public void Next_Page()
     {
         // If we are not yet at the end
-        if (m_window_selected < 5)
+        if (m_window_selected < 6)
         {
             // The index and button visibility change at once, before the slide; the slide formulas
             // in Update depend on the index already being the target page.

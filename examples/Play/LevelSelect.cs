@@ -5,7 +5,7 @@ using UnityEngine.UI;
 namespace Play
 {
     /// <summary>
-    /// Scene 1: six pages of level buttons with their locks, the star count and its animation, the
+    /// Scene 1: seven pages of level buttons with their locks, the star count and its animation, the
     /// purchase gate ("extend vacation"), and the Gods: the first-run intro, "you won't believe
     /// this", the thank-you after a purchase and the screaming God who names a new body.
     /// </summary>
@@ -74,9 +74,6 @@ namespace Play
                 int buildIndex = n + 1;
                 Button level = Make.Button("Level " + n, holder.transform, () => loader.LoadScene(buildIndex));
                 levelButtons[n - 1] = level;
-                // Menu lays out six pages of nine; the levels past them wait on a seventh page.
-                if (n > 54)
-                    level.transform.position = new Vector3(Screen.width * (6.5f + ((n - 55) / 3 - 1) * 0.32f), Screen.height * (0.63f - (n - 55) % 3 * 0.22f), 0);
                 Text levelText = Make.Text("Level " + n + " Text", level.transform, n.ToString());
                 Image star = Make.Image("Level " + n + " Star", level.transform);
                 GameObject lockObject = Make.Image("Level " + n + " Lock", level.transform).gameObject;
@@ -168,7 +165,7 @@ namespace Play
                 m.m_next_button = next.gameObject;
                 m.m_back_to_main_menu_button = back;
                 m.m_buttons_holder = holder;
-                for (int n = 1; n <= 54; n++)
+                for (int n = 1; n <= LevelCount; n++)
                     typeof(Menu).GetField("m_Level_" + n + "_button").SetValue(m, levelButtons[n - 1].gameObject);
             });
 

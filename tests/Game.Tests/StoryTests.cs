@@ -150,7 +150,18 @@ namespace Game.Tests
         public void The_first_win_of_the_last_level_plays_the_end_then_the_credits()
         {
             StartGame(Save(59, true));
-            OpenLevel(60);
+            Host.Click("Play Button");
+            Host.Wait(2.5f);
+            for (int page = 1; page <= 6; page++)
+            {
+                Host.Click("Next Button");
+                Host.Wait(1.1f);
+            }
+            Assert.Null(GameObject.Find("Next Button"));
+            Assert.InRange(Host.Find("Level 60").transform.position.x, 0, Screen.width);
+            Host.Click("Level 60");
+            Host.Wait(2);
+            Assert.Equal(Scenes.LastLevel, Engine.ActiveScene);
             AimAndStart(5.6f);
             Host.Wait(25);
             Assert.Equal(Scenes.TheEnd, Engine.ActiveScene);

@@ -18,10 +18,12 @@ namespace Play
     {
         public const float FrameTime = 1f / 60f;
 
-        // Animation events: the parameter that starts a clip, and the methods the clip calls, when.
+        // Animation events: the parameter that starts a clip, and the methods the clip calls, when
+        // (no method: the clip ends with its object hidden).
         static readonly Dictionary<string, (float time, string method)[]> s_clipEvents = new Dictionary<string, (float, string)[]>
         {
             ["Animation_Started"] = new[] { (0.75f, "Set_Star_to_Animate_Yellow"), (1.5f, "Update_Star_Count_after_Animation") },
+            ["PopUp_Finish"] = new[] { (0.4167f, (string)null) },
         };
 
         static readonly List<(float time, GameObject target, string method)> s_events = new List<(float, GameObject, string)>();
@@ -61,7 +63,9 @@ namespace Play
                 if (Time.unscaledTime < e.time)
                     continue;
                 s_events.Remove(e);
-                if (e.target != null)
+                if (e.target != null && e.method == null)
+                    e.target.SetActive(false);
+                else if (e.target != null)
                     Engine.SendToObject(e.target, e.method);
             }
             foreach (PlayableDirector director in UnityEngine.Object.FindObjectsOfType<PlayableDirector>())
@@ -186,6 +190,7 @@ namespace Play
                     case "wait": Wait(Number(words[1])); break;
                     case "scroll": Scroll(Number(words[1])); break;
                     case "show": Show(); break;
+                    case "turn": Input.deviceOrientation = Enum.Parse<DeviceOrientation>(words[1]); break;
                     case "drag":
                         Drag(string.Join(" ", words, 1, words.Length - 3), Number(words[words.Length - 2]), Number(words[words.Length - 1]));
                         break;
@@ -199,7 +204,7 @@ namespace Play
                         Touch(fingers);
                         break;
                     default:
-                        Out.WriteLine("  unknown command; commands: click, hold, release, drag, slide, touch, scroll, wait, show, quit");
+                        Out.WriteLine("  unknown command; commands: click, hold, release, drag, slide, touch, scroll, turn, wait, show, quit");
                         break;
                 }
             }
@@ -221,6 +226,7 @@ namespace Play
         public static void Show()
         {
             Out.WriteLine("  scene " + Engine.ActiveScene + ", time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+            Out.WriteLine("  screen " + Screen.orientation);
             foreach (Text text in OnScreenTexts())
                 if (Visible(text.text).Length > 0)
                     Out.WriteLine("  text " + text.name + ": " + Visible(text.text));

@@ -20,7 +20,6 @@ namespace Play
             flags.Add<Reset_Number_of_try>();
             GameObject settings = Make.Obj("Settings");
             settings.Add<Quality_Settings>();
-            settings.Add<Screen_Orientation>();
             SceneFader fader = Scenes.Fader();
 
             GameObject camera = Make.Obj("Main Camera", new Vector3(0, 0, -10));
@@ -121,6 +120,8 @@ namespace Play
             Language_Buttons_Francais french = null;
             Button englishBox = Make.Button("English Box", language, () => english.Switch_Language_to_English());
             Button frenchBox = Make.Button("French Box", language, () => french.Switch_Language_to_French());
+            englishBox.onClick.AddListener(rate.Set_Buttons_Sizes);
+            frenchBox.onClick.AddListener(rate.Set_Buttons_Sizes);
             english = englishBox.gameObject.Add<Language_Buttons_English>(b =>
             {
                 b.m_checked_box = Make.Sprite("checked");

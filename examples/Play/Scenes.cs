@@ -25,6 +25,7 @@ namespace Play
         {
             // Every scene starts with the loader, so the save is read before any other script starts.
             Obj("BSV_Loader").Add<BSV_Loader>(l => l.m_Between_Scen_Value_prefab = BsvPrefab());
+            Obj("Screen Orientation").Add<Screen_Orientation>();
             if (buildIndex == MainMenu)
                 Play.MainMenu.Build();
             else if (buildIndex == LevelSelect)

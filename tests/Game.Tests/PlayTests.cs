@@ -41,6 +41,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Turning_the_device_in_a_level_turns_the_screen_to_its_landscape_side_only()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+
+            Host.Run("turn LandscapeRight");
+            Host.Wait(1);
+            Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
+            Host.Run("turn Portrait");
+            Host.Wait(1);
+            Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
+        }
+
+        [Fact]
         public void An_aim_that_leaves_the_ring_never_wins()
         {
             StartGame(Save(0));

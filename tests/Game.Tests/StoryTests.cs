@@ -70,6 +70,8 @@ namespace Game.Tests
             Host.Click("Hints Yes");
             Host.Wait(1);
             Tap("Jesus Bubble", 3);
+            Assert.Null(GameObject.Find("Hints PopUp"));
+            Assert.Throws<System.ArgumentException>(() => Host.Click("Hints No"));
 
             Assert.Equal(0, Between_Scene_Values.m_saved_data.m_hint_activated);
             Assert.True(GameObject.Find("StartButton").GetComponent<Button>().interactable);

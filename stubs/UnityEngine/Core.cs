@@ -109,6 +109,7 @@ namespace UnityEngine
             s_scroll = 0;
             s_touches.Clear();
             mousePosition = Vector3.zero;
+            deviceOrientation = DeviceOrientation.LandscapeLeft;
         }
     }
 

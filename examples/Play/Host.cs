@@ -226,6 +226,8 @@ namespace Play
                     Out.WriteLine("  text " + text.name + ": " + Visible(text.text));
             foreach (Orbit orbit in UnityEngine.Object.FindObjectsOfType<Orbit>())
                 Out.WriteLine("  body " + orbit.name + " at " + orbit.transform.position + " moving " + orbit.Get_Velocity());
+            foreach (Orbit_Menu orbit in UnityEngine.Object.FindObjectsOfType<Orbit_Menu>())
+                Out.WriteLine("  body " + orbit.name + " at " + orbit.transform.position + " moving " + orbit.Get_Velocity());
         }
 
         /// <summary>The active texts that are on the screen (UI is placed in screen pixels) and not scaled to nothing.</summary>

@@ -13,6 +13,9 @@ namespace Play
         static GameObject s_explosion, s_fusion, s_neutronExplosion, s_swallow, s_wormholeExplosion, s_triangle, s_cameraButton, s_manualButton;
         static bool s_resources;
 
+        /// <summary>Host option --tools: each level also gets the developer's aids.</summary>
+        public static bool Tools;
+
         public static void Build(LevelLayout layout, int buildIndex)
         {
             Resources();
@@ -109,6 +112,18 @@ namespace Play
             camera.Add<Swipe>();
             camera.Add<Camera_Black_Hole>();
 
+            // The background: a square whose texture repeats ten times each way; it jumps by whole tiles
+            // to stay under the camera.
+            GameObject background = Make.Obj("Background", new Vector3(0, 0, 10));
+            background.transform.localScale = new Vector3(100, 100, 1);
+            background.Add<MeshFilter>().mesh.vertices = new[] { new Vector3(-0.5f, -0.5f, 0), new Vector3(0.5f, -0.5f, 0), new Vector3(-0.5f, 0.5f, 0), new Vector3(0.5f, 0.5f, 0) };
+            background.Add<MeshRenderer>(r =>
+            {
+                r.sharedMaterial = Make.Material("space");
+                r.sharedMaterial.mainTextureScale = new Vector2(10, 10);
+            });
+            background.Add<InfiniteTile>();
+
             content.Add<SideMenu>(s =>
             {
                 s.m_camera_button_prefab = s_cameraButton;
@@ -132,6 +147,42 @@ namespace Play
                     g.m_Start_Button = start;
                     g.m_Stop_Button = exit;
                 });
+            if (Tools)
+                AddTools(layout, bodies);
+        }
+
+        /// <summary>The developer's aids (--tools): they log, draw and move things for the developer.</summary>
+        static void AddTools(LevelLayout layout, Dictionary<string, GameObject> bodies)
+        {
+            GameObject planet = bodies[layout.Orbiter];
+            GameObject orbited = bodies[layout.Orbited];
+            planet.Add<Distance>(d => d.m_other_object = orbited);
+            foreach (GameObject body in bodies.Values)
+                body.Add<Move>(m => m.m_movable = true);
+            Make.Obj("Ellipse Test").Add<Ellipse_Test>(e =>
+            {
+                e.m_material = Make.Material("ellipse test");
+                e.m_earth = planet;
+                e.m_sun = orbited;
+            });
+            Make.Obj("Speed Test").Add<Speed_Test>();
+            GameObject line = Make.Obj("Gradient Line");
+            line.Add<LineRenderer>();
+            line.Add<Gradient_Color>();
+            // OrbitMesh_3 draws one band piece for every m_number_of_line / 32 lines: 32 pieces here.
+            Make.Obj("Ellipses Values").Add<EllipsesValues>(e =>
+            {
+                e.m_number_of_line = 64;
+                e.m_line_width = 0.1f;
+                e.m_a = layout.RingRadius;
+                e.m_b = layout.RingRadius;
+                e.m_h = orbited.transform.position.x;
+                e.m_k = orbited.transform.position.y;
+                e.m_space_between = layout.RingWidth;
+                e.m_material_0 = Make.Material("ellipse");
+                e.m_material_1 = Make.Material("ellipse green");
+                e.m_Orbit_material = Make.Material("ellipse band");
+            });
         }
 
         /// <summary>A body in its own container, with its arrow (and the arrow's circle and head) beside it.</summary>
@@ -159,6 +210,13 @@ namespace Play
                 c.m_Neutron_Star_Explosion = s_neutronExplosion;
             });
             body.Add<Rotate>(r => r.m_rotation_speed = 20);
+            body.Add<TrailRenderer>();
+            body.Add<Trail>(t =>
+            {
+                t.m_trail = true;
+                t.m_trail_width = 0.1f;
+                t.m_time = 3;
+            });
             if (spec.Kind == Type.Object_Type.Sun)
             {
                 GameObject halo = Make.Obj(spec.Name + " Halo", body.transform);
@@ -200,6 +258,13 @@ namespace Play
                 });
                 Make.Obj(spec.Name + " Sprite", body.transform).Add<SpriteRenderer>();
             }
+            // A particle child half the body's scale, a shade that stays upright while the body turns,
+            // and a glow that follows the body without turning or scaling with it.
+            GameObject particles = Make.Obj(spec.Name + " Particles", body.transform);
+            particles.Add<ParticleSystem>();
+            particles.Add<Particle_scale>();
+            Make.Obj(spec.Name + " Shade", body.transform).Add<Lorlevia.FaceCamera>();
+            Make.Obj(spec.Name + " Glow", container.transform).Add<Set_Same_Position_As>(s => s.m_gameObject = body);
             if (spec.Arrow)
             {
                 GameObject arrow = Make.Obj(spec.Name + " Arrow", container.transform);

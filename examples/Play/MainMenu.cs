@@ -12,6 +12,8 @@ namespace Play
     /// </summary>
     public static class MainMenu
     {
+        static GameObject s_wormholeExplosion;
+
         public static void Build()
         {
             Make.Obj("Init Game").Add<InitGame>();
@@ -37,6 +39,7 @@ namespace Play
                 objects[i] = Make.Obj("Objects " + i, new Vector3(i == 1 ? 0 : (i == 2 ? -10 : -20), 0, 0), menuObjects.transform);
             for (int i = 3; i <= 7; i++)
                 objects[i].SetActive(false);
+            Sky(objects[1].transform);
 
             Transform canvas = Scenes.Canvas();
             Transform windows = Make.Ui("Windows", canvas).transform;
@@ -183,6 +186,66 @@ namespace Play
             menu.m_objects_to_move_5 = objects[5];
             menu.m_objects_to_move_6 = objects[6];
             menu.m_objects_to_move_7 = objects[7];
+        }
+
+        /// <summary>
+        /// The background: the star field, and Neptune orbiting the sun, drawn into one of two
+        /// wormholes that pull each other until they collide.
+        /// </summary>
+        static void Sky(Transform parent)
+        {
+            Make.Obj("Star Field", new Vector3(0, 0, 10)).Add<Generate_Background>(g =>
+            {
+                g.m_number_of_little_stars = 80;
+                g.m_number_of_little_blue_stars = 10;
+                g.m_number_of_little_red_stars = 10;
+                g.m_number_of_little_green_stars = 10;
+                g.m_little_star_sprite = Make.Sprite("little star");
+                g.m_little_star_size = new Vector2(0.05f, 0.15f);
+                g.m_number_of_bigblue_stars = 4;
+                g.m_number_of_bigred_stars = 3;
+                g.m_number_of_biggreen_stars = 3;
+                g.m_bigblue_star_sprite = Make.Sprite("big blue star");
+                g.m_bigred_star_sprite = Make.Sprite("big red star");
+                g.m_biggreen_star_sprite = Make.Sprite("big green star");
+                g.m_big_star_size = new Vector2(0.2f, 0.4f);
+            });
+            // The sun barely moves: its pull is divided by its stuckness.
+            Orbit_Menu sun = MenuBody("Sun", parent, Vector3.zero, Vector3.zero, 1.5f, 50, 1000);
+            Orbit_Menu neptune = MenuBody("Neptune", parent, new Vector3(2.5f, 0, 0), new Vector3(0, 3.5f, 0), 0.6f, 1, 1);
+            // The wormholes start at half their distance as their scale, the size Wormholes_Menu gives them
+            // as they close in. Neptune lists only the sun: teleported onto a wormhole, a pull from it
+            // would divide by zero.
+            Orbit_Menu wormhole1 = MenuBody("Wormhole 1", parent, new Vector3(-0.7f, 2.4f, 0), Vector3.zero, 2.5f, 2, 1);
+            Orbit_Menu wormhole2 = MenuBody("Wormhole 2", parent, new Vector3(-0.9f, -2.6f, 0), Vector3.zero, 2.5f, 2, 1);
+            sun.m_otherGameObject.Add(neptune.gameObject);
+            neptune.m_otherGameObject.Add(sun.gameObject);
+            wormhole1.m_otherGameObject.Add(wormhole2.gameObject);
+            wormhole2.m_otherGameObject.Add(wormhole1.gameObject);
+            if (s_wormholeExplosion == null)
+                s_wormholeExplosion = Make.Effect("Wormhole Explosion", 2);
+            Make.Obj("Wormholes", parent).Add<Wormholes_Menu>(w =>
+            {
+                w.m_wormhole_1 = wormhole1.gameObject;
+                w.m_wormhole_2 = wormhole2.gameObject;
+                w.m_Neptune = neptune.gameObject;
+                w.m_min_distance_to_teleportation = 0.8f;
+                w.m_min_distance_to_shrink = 3;
+                w.m_wormhole_explosion_1 = s_wormholeExplosion;
+                w.m_wormhole_explosion_2 = s_wormholeExplosion;
+            });
+        }
+
+        static Orbit_Menu MenuBody(string name, Transform parent, Vector3 position, Vector3 velocity, float scale, float mass, float stuckness)
+        {
+            GameObject body = Make.Obj(name, position, parent);
+            body.transform.localScale = Vector3.one * scale;
+            return body.Add<Orbit_Menu>(o =>
+            {
+                o.m_mass = mass;
+                o.initVelocity = velocity;
+                o.m_stucknest = stuckness;
+            });
         }
 
         static Transform Window(string name, Transform parent, float x)

@@ -5,7 +5,8 @@ namespace Play
 {
     /// <summary>
     /// The start: plays the game from the main menu, one command a line from standard input.
-    /// Options: --prefs FILE (the save, kept between runs), --screen WxH, --platform NAME, --language NAME.
+    /// Options: --prefs FILE (the save, kept between runs), --screen WxH, --platform NAME, --language NAME,
+    /// --tools (the developer's aids in each level).
     /// </summary>
     public static class Program
     {
@@ -15,6 +16,8 @@ namespace Play
             int width = 1920, height = 1080;
             RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
             SystemLanguage language = SystemLanguage.English;
+            Level.Tools = Array.IndexOf(args, "--tools") >= 0;
+            args = Array.FindAll(args, arg => arg != "--tools");
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -28,7 +31,7 @@ namespace Play
                     case "--platform": platform = Enum.Parse<RuntimePlatform>(args[i + 1]); break;
                     case "--language": language = Enum.Parse<SystemLanguage>(args[i + 1]); break;
                     default:
-                        Console.Error.WriteLine("usage: Play [--prefs FILE] [--screen WxH] [--platform NAME] [--language NAME] < commands");
+                        Console.Error.WriteLine("usage: Play [--prefs FILE] [--screen WxH] [--platform NAME] [--language NAME] [--tools] < commands");
                         return 2;
                 }
             }

@@ -48,6 +48,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void The_menu_background_moves_and_Neptune_goes_through_a_wormhole()
+        {
+            StartGame(Save(0));
+            Transform neptune = Host.Find("Neptune").transform;
+            Orbit_Menu orbit = neptune.GetComponent<Orbit_Menu>();
+            Vector3 position = neptune.position, velocity = orbit.Get_Velocity();
+            Host.Wait(1);
+            Assert.NotEqual(position, neptune.position);
+            Assert.NotEqual(velocity, orbit.Get_Velocity());
+
+            // Drawn into the wormhole above the sun, it comes out of the one below.
+            Host.Wait(0.5f);
+            Assert.True(neptune.position.y < 0);
+            NoErrors();
+        }
+
+        [Fact]
         public void The_controller_size_stops_at_its_largest()
         {
             StartGame(Save(0));

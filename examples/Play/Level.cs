@@ -149,7 +149,9 @@ namespace Play
                 o.initVelocity = spec.Velocity;
                 o.m_antimatter = spec.Kind == Type.Object_Type.Antimatter;
             });
-            body.Add<SphereCollider>(c => c.isTrigger = true);
+            // Wormholes teleport by distance alone; touching a collider would make the small planet explode.
+            if (spec.Kind != Type.Object_Type.Wormhole)
+                body.Add<SphereCollider>(c => c.isTrigger = true);
             body.Add<MeshRenderer>(r => r.sharedMaterial = Make.Material(spec.Name));
             body.Add<Image>(i => i.sprite = Make.Sprite(spec.Name));
             body.Add<CollisionDetection>(c =>

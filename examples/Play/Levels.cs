@@ -36,7 +36,9 @@ namespace Play
 
     /// <summary>
     /// The level table: a plain layout everywhere (a sun and the player's small planet to put in
-    /// orbit inside the ring), plus the body that a level introduces at the scenes that E.Scene names.
+    /// orbit inside the ring), plus the body that a level introduces at the scenes that E.Scene names,
+    /// and a few later levels with two suns or two antimatter bodies that fuse. Each special body
+    /// passes within the planet's reach (launch speed at most about 3.2) but clear of the ring.
     /// </summary>
     public static class Levels
     {
@@ -46,6 +48,9 @@ namespace Play
         /// </summary>
         public static readonly Vector3 StartingAim = new Vector3(0, 3f, 0);
 
+        /// <summary>Build indices of the later levels with two suns, and of those with two antimatter bodies.</summary>
+        public static readonly int[] TwoSuns = { 14, 26, 38, 50 }, TwoAntimatter = { 12, 24, 36, 48 };
+
         public static LevelLayout Plain()
         {
             LevelLayout layout = new LevelLayout { Orbiter = "Earth", Orbited = "Sun" };
@@ -54,30 +59,46 @@ namespace Play
             return layout;
         }
 
+        /// <summary>Antimatter coming head-on towards the planet's side; the sun turns it back before the ring.</summary>
+        static BodySpec Antimatter(string name, float y) => new BodySpec { Name = name, Kind = Type.Object_Type.Antimatter, Position = new Vector3(22, y, 0), Velocity = new Vector3(-2.5f, 0, 0), Mass = 2.5f, Scale = 1.5f };
+
+        /// <summary>A red sun beside the ring's centre.</summary>
+        static BodySpec RedSun(string name, float y) => new BodySpec { Name = name, Kind = Type.Object_Type.Sun, SunColor = Sun_Color.Suns_Color.Red, Position = new Vector3(0, y, 0) };
+
         public static LevelLayout For(int buildIndex)
         {
             LevelLayout layout = Plain();
             if (buildIndex == (int)E.Scene.Antimatter)
             {
-                layout.Bodies.Add(new BodySpec { Name = "Antimatter", Kind = Type.Object_Type.Antimatter, Position = new Vector3(-30, 20, 0), Mass = 5 });
+                layout.Bodies.Add(Antimatter("Antimatter", 0));
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Antimatter;
             }
             else if (buildIndex == (int)E.Scene.Neutron_Star)
             {
-                layout.Bodies.Add(new BodySpec { Name = "Neutron Star", Kind = Type.Object_Type.Neutron_Star, Position = new Vector3(-35, -25, 0), Mass = 20, Scale = 0.8f });
+                // Circles the sun outside the ring.
+                layout.Bodies.Add(new BodySpec { Name = "Neutron Star", Kind = Type.Object_Type.Neutron_Star, Position = new Vector3(0, -17, 0), Velocity = new Vector3(1.33f, 0, 0), Mass = 20, Scale = 0.8f });
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Neutron_Star;
             }
             else if (buildIndex == (int)E.Scene.Wormholes)
             {
-                layout.Bodies.Add(new BodySpec { Name = "Wormhole 1", Kind = Type.Object_Type.Wormhole, Position = new Vector3(-20, 0, 0), Mass = 0, Scale = 1.5f });
-                layout.Bodies.Add(new BodySpec { Name = "Wormhole 2", Kind = Type.Object_Type.Wormhole, Position = new Vector3(20, 15, 0), Mass = 0, Scale = 1.5f });
+                layout.Bodies.Add(new BodySpec { Name = "Wormhole 1", Kind = Type.Object_Type.Wormhole, Position = new Vector3(16, 0, 0), Mass = 0, Scale = 1.5f });
+                layout.Bodies.Add(new BodySpec { Name = "Wormhole 2", Kind = Type.Object_Type.Wormhole, Position = new Vector3(0, -16, 0), Mass = 0, Scale = 1.5f });
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Wormholes;
             }
             else if (buildIndex == (int)E.Scene.Red_Arrow)
             {
-                // The black hole that the God screams about at 40 stars, sent away by its fixed (red) arrow.
-                layout.Bodies.Add(new BodySpec { Name = "Black Hole", Kind = Type.Object_Type.Black_Hole, Position = new Vector3(-30, 0, 0), Velocity = new Vector3(-1, 0, 0), Mass = 20, Scale = 1.5f, Arrow = true });
+                // The black hole that the God screams about at 40 stars; its fixed (red) arrow sends
+                // it across the top of the ring at 3 a second, passing the sun after 16 seconds.
+                layout.Bodies.Add(new BodySpec { Name = "Black Hole", Kind = Type.Object_Type.Black_Hole, Position = new Vector3(48, 12, 0), Velocity = new Vector3(-4, 0, 0), Mass = 20, Scale = 1.5f, Arrow = true });
                 layout.Tutorial = God_Basic_Interraction.Tutorial.Red_Arrow;
+            }
+            else if (System.Array.IndexOf(TwoAntimatter, buildIndex) >= 0)
+                layout.Bodies.AddRange(new[] { Antimatter("Antimatter", 1.2f), Antimatter("Antimatter 2", -1.2f) });
+            else if (System.Array.IndexOf(TwoSuns, buildIndex) >= 0)
+            {
+                // They fuse into an orange sun at the start, and the planet orbits the survivor.
+                layout.Bodies[0] = RedSun("Sun", 2);
+                layout.Bodies.Add(RedSun("Sun 2", -2));
             }
             return layout;
         }

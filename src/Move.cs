@@ -31,9 +31,7 @@ public class Move : MonoBehaviour
         if (m_movable)
         {
             Vector3 newMousePosition = m_camera.ScreenToWorldPoint(Input.mousePosition);
-            // Translate works in local space by default, so a rotated or scaled object may not
-            // track the cursor exactly.
-            this.transform.Translate(newMousePosition - m_lastMousePosition);
+            this.transform.position += newMousePosition - m_lastMousePosition;
             m_lastMousePosition = m_camera.ScreenToWorldPoint(Input.mousePosition);
         }
     }

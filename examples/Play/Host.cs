@@ -187,10 +187,10 @@ namespace Play
                     case "click": Click(rest); break;
                     case "hold": Hold(rest); break;
                     case "release": Release(rest); break;
-                    case "wait": Wait(Number(words[1])); break;
-                    case "scroll": Scroll(Number(words[1])); break;
+                    case "wait": Wait(Number(Word(words, 1))); break;
+                    case "scroll": Scroll(Number(Word(words, 1))); break;
                     case "show": Show(); break;
-                    case "turn": Input.deviceOrientation = Enum.Parse<DeviceOrientation>(words[1]); break;
+                    case "turn": Input.deviceOrientation = Enum.Parse<DeviceOrientation>(Word(words, 1)); break;
                     case "drag":
                         Drag(string.Join(" ", words, 1, words.Length - 3), Number(words[words.Length - 2]), Number(words[words.Length - 1]));
                         break;
@@ -220,7 +220,10 @@ namespace Play
             return !Application.QuitRequested;
         }
 
-        static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+        static float Number(string word) => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number)
+            ? number : throw new ArgumentException("'" + word + "' is not a number");
+
+        static string Word(string[] words, int i) => i < words.Length ? words[i] : throw new ArgumentException("'" + words[0] + "' needs a value");
 
         /// <summary>Prints the scene, the visible texts and the bodies.</summary>
         public static void Show()

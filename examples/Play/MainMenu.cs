@@ -79,6 +79,7 @@ namespace Play
                 r.m_English_Width = 300;
                 r.m_French_Width = 340;
             });
+            rateButton.GetComponent<RectTransform>().sizeDelta = new Vector2(rate.m_English_Width, 100);
             Open_Facebook facebook = null;
             facebook = Make.Button("Facebook Button", main, () => facebook.Facebook()).gameObject.Add<Open_Facebook>();
             Make.Button("Restore Button", main, purchaser.RestorePurchases).gameObject.Add<Restore_Purchase>();

@@ -18,9 +18,9 @@ namespace Play
             SystemLanguage language = SystemLanguage.English;
             Level.Tools = Array.IndexOf(args, "--tools") >= 0;
             args = Array.FindAll(args, arg => arg != "--tools");
-            for (int i = 0; i + 1 < args.Length; i += 2)
+            for (int i = 0; i < args.Length; i += 2)
             {
-                switch (args[i])
+                switch (i + 1 < args.Length ? args[i] : null)
                 {
                     case "--prefs": prefs = args[i + 1]; break;
                     case "--screen":

@@ -1,3 +1,4 @@
+using System.IO;
 using Play;
 using UnityEngine;
 using Xunit;
@@ -120,6 +121,42 @@ namespace Game.Tests
             Assert.Equal(new Vector3(10, 0, 0), Body("Earth").transform.position);
             Assert.Equal(1, Between_Scene_Values.m_number_of_try);
             NoErrors();
+        }
+
+        [Fact]
+        public void A_mistyped_command_is_reported_and_the_next_one_still_runs()
+        {
+            StartGame(Save(0));
+            StringWriter output = new StringWriter();
+            Host.Out = output;
+
+            Assert.True(Host.Run("wait abc"));
+            Assert.True(Host.Run("wait"));
+            Assert.True(Host.Run("click Play Button"));
+            Host.Wait(2.5f);
+
+            Assert.Contains("'abc' is not a number", output.ToString());
+            Assert.Contains("'wait' needs a value", output.ToString());
+            Assert.Equal(Scenes.LevelSelect, Engine.ActiveScene);
+        }
+
+        [Fact]
+        public void With_the_tools_dragging_the_sun_brings_it_where_the_mouse_lets_go()
+        {
+            Level.Tools = true;
+            try
+            {
+                StartGame(Save(0));
+                OpenLevel(1);
+
+                Host.Drag("Sun", -2, -1);
+
+                Assert.True(Vector3.Distance(new Vector3(-2, -1, 0), Host.Find("Sun").transform.position) < 0.01f);
+            }
+            finally
+            {
+                Level.Tools = false;
+            }
         }
     }
 }

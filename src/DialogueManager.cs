@@ -303,6 +303,13 @@ public class DialogueManager : MonoBehaviour
             return;
         }
 
+        /*Si plus de sentence, met fin au dialogues*/
+        if (sentences.Count == 0)
+        {
+            EndDialogue();
+            return;
+        }
+
         /*Assigne la prochaine sentence de la queue des sentences*/
         dialogueText.text = sentences.Dequeue();
 
@@ -311,13 +318,6 @@ public class DialogueManager : MonoBehaviour
         dialogueText.text = Add_Transparency(dialogueText.text);
 
         m_next_bubble_animator.SetBool("Setence_Finished", false);
-
-        /*Si plus de sentence, met fin au dialogues*/
-        if (sentences.Count == 0)
-        {
-            EndDialogue();
-            return;
-        }
 
         // Stops any earlier typing so that two coroutines never rearrange the same text.
         StopAllCoroutines();
@@ -342,20 +342,19 @@ public class DialogueManager : MonoBehaviour
             return;
         }
 
-        /*Assigne la prochaine sentence de la queue des sentences*/
-        dialogueText.text = sentences.Dequeue();
-
-        dialogueText.text = Add_Transparency(dialogueText.text);
-
-        m_next_bubble_animator.SetBool("Setence_Finished", false);
-
-
         /*Si plus de sentence, met fin au dialogues*/
         if (sentences.Count == 0)
         {
             EndDialogue();
             return;
         }
+
+        /*Assigne la prochaine sentence de la queue des sentences*/
+        dialogueText.text = sentences.Dequeue();
+
+        dialogueText.text = Add_Transparency(dialogueText.text);
+
+        m_next_bubble_animator.SetBool("Setence_Finished", false);
 
         StopAllCoroutines();
         /*TypeSentence rajoute les caractères 1 à 1*/

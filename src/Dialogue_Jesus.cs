@@ -88,20 +88,18 @@ public class Dialogue_Jesus : MonoBehaviour
             return;
         }
 
+        // Once the final sentence has been typed, the next press fades the dialogue out.
+        if (sentences.Count == 0)
+        {
+            EndDialogue();
+            return;
+        }
 
         dialogueText.text = sentences.Dequeue();
 
         dialogueText.text = Add_Transparency(dialogueText.text);
 
         m_next_bubble_animator.SetBool("Setence_Finished", false);
-
-        // The final queued sentence is never typed: it stays hidden by the transparent tag while
-        // the dialogue fades out.
-        if (sentences.Count == 0)
-        {
-            EndDialogue();
-            return;
-        }
 
         StopAllCoroutines();
         StartCoroutine(TypeSentence());

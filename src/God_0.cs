@@ -157,6 +157,13 @@ public class God_0 : MonoBehaviour
             return;
         }
 
+        /*Si plus de sentence, met fin au dialogues*/
+        if (sentences.Count == 0)
+        {
+            EndDialogue();
+            return;
+        }
+
         /*Assigne la prochaine sentence de la queue des sentences*/
         dialogueText.text = sentences.Dequeue();
 
@@ -166,14 +173,6 @@ public class God_0 : MonoBehaviour
 
        
         m_next_bubble_animator.SetBool("Setence_Finished", false);
-
-        
-        /*Si plus de sentence, met fin au dialogues*/
-        if (sentences.Count == 0)
-        {
-            EndDialogue();
-            return;
-        }
 
         StopAllCoroutines();
         /*TypeSentence rajoute les caractères 1 à 1*/

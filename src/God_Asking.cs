@@ -58,16 +58,16 @@ public class God_Asking : MonoBehaviour {
             return;
         }
 
-        dialogueText.text = sentences.Dequeue ();
-
-        dialogueText.text = Add_Transparency (dialogueText.text);
-        m_next_bubble_animator.SetBool ("Setence_Finished", false);
-        // The last queued sentence is never typed: it is shown transparent and the fade-out begins
-        // right away.
+        // Once the last sentence has been typed, the next tap begins the fade-out.
         if (sentences.Count == 0) {
             EndDialogue ();
             return;
         }
+
+        dialogueText.text = sentences.Dequeue ();
+
+        dialogueText.text = Add_Transparency (dialogueText.text);
+        m_next_bubble_animator.SetBool ("Setence_Finished", false);
         StopAllCoroutines ();
         StartCoroutine (TypeSentence ());
     }

@@ -301,6 +301,13 @@ public class God_Basic_Interraction : MonoBehaviour
             return;
         }
 
+        /*Si plus de sentence, met fin au dialogues*/
+        if (sentences.Count == 0)
+        {
+            EndDialogue();
+            return;
+        }
+
         /*Assigne la prochaine sentence de la queue des sentences*/
         dialogueText.text = sentences.Dequeue();
 
@@ -310,14 +317,6 @@ public class God_Basic_Interraction : MonoBehaviour
 
       
         m_next_bubble_animator.SetBool("Setence_Finished", false);
-       
-
-        /*Si plus de sentence, met fin au dialogues*/
-        if (sentences.Count == 0)
-        {
-            EndDialogue();
-            return;
-        }
 
         // Stops the previous typing so only one coroutine edits the text.
         StopAllCoroutines();

@@ -68,18 +68,17 @@ public class God_Screaming : MonoBehaviour
             return;
         }
 
-        // Throws InvalidOperationException if the queue is already empty.
-        dialogueText.text = sentences.Dequeue();
-        // Adds 25 invisible tag characters (17 opening + 8 closing). The typing loop and
-        // Rearrange_String depend on these counts.
-        dialogueText.text = Add_Transparency(dialogueText.text);
-
-        // The last entry schedules the scene load without being typed.
+        // Once the last entry is shown, the next call schedules the scene load.
         if (sentences.Count == 0)
         {
             EndDialogue();
             return;    
         }
+
+        dialogueText.text = sentences.Dequeue();
+        // Adds 25 invisible tag characters (17 opening + 8 closing). The typing loop and
+        // Rearrange_String depend on these counts.
+        dialogueText.text = Add_Transparency(dialogueText.text);
 
         StopAllCoroutines();
         StartCoroutine(TypeSentence());
@@ -116,9 +115,9 @@ public class God_Screaming : MonoBehaviour
 
         m_sentence_finished = true;
 
-        // Each fully typed sentence schedules a load, so the first sentence that finishes typing
-        // leads to the scene change.
-        EndDialogue();
+        // Only the last sentence, once fully typed, schedules the scene change.
+        if (sentences.Count == 0)
+            EndDialogue();
 
     }// TypeSentence
 

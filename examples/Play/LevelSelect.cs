@@ -124,9 +124,10 @@ namespace Play
 
             GameObject screamingCanvas = Make.Ui("Screaming God Canvas", null, false);
             GameObject screamingGod = Make.Image("Screaming God", screamingCanvas.transform).gameObject;
-            GameObject screamingBubble = Make.Image("Screaming God Bubble", screamingCanvas.transform).gameObject;
+            God_Screaming screaming = null;
+            GameObject screamingBubble = Make.Button("Screaming God Bubble", screamingCanvas.transform, () => screaming.DisplayNextSentence()).gameObject;
             Text screamingText = Make.Text("Screaming God Text", screamingBubble.transform);
-            Make.Obj("God Screaming", screamingCanvas.transform).Add<God_Screaming>(g =>
+            screaming = Make.Obj("God Screaming", screamingCanvas.transform).Add<God_Screaming>(g =>
             {
                 g.dialogue = Make.Dialogue(Texts.Screaming);
                 g.dialogueText = screamingText;

@@ -32,6 +32,8 @@ namespace Game.Tests
             Host.Click("Play Button");
             Host.Wait(3.5f);
             Assert.False(Host.Find("Level 1").GetComponent<Button>().interactable);
+            Tap("Intro Bubble", 3);
+            Assert.Equal(Texts.Intro[3], TextOf("Intro Text"));
             Talk("Intro Bubble");
             Assert.Equal((int)E.Scene.Vacation_Time_Extended, Engine.ActiveScene);
             Assert.Equal(1, PlayerPrefs.GetInt("m_tutorial_0_played"));
@@ -68,8 +70,10 @@ namespace Game.Tests
             Assert.False(GameObject.Find("StartButton").GetComponent<Button>().interactable);
 
             Host.Click("Hints Yes");
-            Host.Wait(1);
-            Tap("Jesus Bubble", 3);
+            Host.Wait(3);
+            Tap("Jesus Bubble", 2);
+            Assert.Equal(Texts.Jesus[2], TextOf("Jesus Text"));
+            Talk("Jesus Bubble");
             Assert.Null(GameObject.Find("Hints PopUp"));
             Assert.Throws<System.ArgumentException>(() => Host.Click("Hints No"));
 
@@ -87,6 +91,8 @@ namespace Game.Tests
             OpenLevel(9);
             Assert.Null(GameObject.Find("Force Controller Canvas"));
             Tap("God Bubble", 2);
+            Assert.Equal("Bye!", TextOf("God Text"));
+            Talk("God Bubble");
             Assert.NotNull(GameObject.Find("Force Controller Canvas"));
             Assert.Equal(1, PlayerPrefs.GetInt("m_tutorial_3_played"));
 
@@ -142,6 +148,11 @@ namespace Game.Tests
             Host.Wait(3.5f);
             Assert.Equal("Antimatter!!!", TextOf("Screaming God Text"));
             Host.Wait(2);
+            Assert.Equal(Scenes.LevelSelect, Engine.ActiveScene);
+            Host.Click("Screaming God Bubble");
+            Host.Wait(0.5f);
+            Assert.Equal(Texts.Screaming[1], TextOf("Screaming God Text"));
+            Host.Wait(1.5f);
 
             Assert.Equal((int)E.Scene.Antimatter, Engine.ActiveScene);
             Assert.Equal(Type.Object_Type.Antimatter, Host.Find("Antimatter").GetComponent<Type>().m_type);

@@ -491,8 +491,9 @@ public class Menu : MonoBehaviour
         {
             m_window_selected--;
             Check_if_Buttons_Should_Appear();
-            // Only the previous-page flag is set; if the next-page flag were still on, Update's
-            // else-if would keep running that branch.
+            // The next-page flag is cleared; if it were still on, Update would keep running that
+            // branch instead of this one.
+            m_animation_started_next_page = false;
             m_animation_started_previous_page = true;
             m_animation_started_at = Time.realtimeSinceStartup;
         }

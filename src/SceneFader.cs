@@ -61,6 +61,7 @@ public class SceneFader : MonoBehaviour
     public void Load_Main_Menu()
     {
         m_fading = true;
+        StopAllCoroutines();
         StartCoroutine(Fade_Out(1));
     }
 

@@ -19,6 +19,7 @@ public class Sound_Handle : MonoBehaviour
         {
             ValueChangeCheck();
         });
+        m_volume_text.text = Mathf.Round(m_slider.value * 100.0f).ToString();
 
         // Bands: exactly 0 is mute, up to 0.33 small, up to 0.67 medium, above that full. For
         // example 0.5 shows the medium icon.

@@ -56,13 +56,6 @@ public class OrbitManager : MonoBehaviour
 
         Set_Bool_Arrays();
         m_gameManager_script = FindObjectOfType<GameManager>();
-        //calculate ellipse radia
-        float l_x = (m_Disc_script.m_a + m_Disc_script.m_space_between) * Mathf.Cos(m_theta * Mathf.Deg2Rad);
-        float l_y = (m_Disc_script.m_b + m_Disc_script.m_space_between) * Mathf.Sin(m_theta * Mathf.Deg2Rad);
-        m_outside_ellipse_furthest_point = Mathf.Pow(l_x, 2.0f) + Mathf.Pow(l_y, 2.0f);
-        l_x = m_Disc_script.m_a * Mathf.Cos(m_theta * Mathf.Deg2Rad);
-        l_y = m_Disc_script.m_b * Mathf.Sin(m_theta * Mathf.Deg2Rad);
-        m_inside_ellipse_furthest_point = Mathf.Pow(l_x, 2.0f) + Mathf.Pow(l_y, 2.0f);
     }
     private void Set_Bool_Arrays()
     {
@@ -145,6 +138,13 @@ public class OrbitManager : MonoBehaviour
         p_position.y -= m_Disc_script.m_k;
 
         m_theta = (Mathf.Atan2(p_position.y, p_position.x) * Mathf.Rad2Deg);
+        //calculate ellipse radia
+        float l_x = (m_Disc_script.m_a + m_Disc_script.m_space_between) * Mathf.Cos(m_theta * Mathf.Deg2Rad);
+        float l_y = (m_Disc_script.m_b + m_Disc_script.m_space_between) * Mathf.Sin(m_theta * Mathf.Deg2Rad);
+        m_outside_ellipse_furthest_point = Mathf.Pow(l_x, 2.0f) + Mathf.Pow(l_y, 2.0f);
+        l_x = m_Disc_script.m_a * Mathf.Cos(m_theta * Mathf.Deg2Rad);
+        l_y = m_Disc_script.m_b * Mathf.Sin(m_theta * Mathf.Deg2Rad);
+        m_inside_ellipse_furthest_point = Mathf.Pow(l_x, 2.0f) + Mathf.Pow(l_y, 2.0f);
 
         if (Outside_Inside_Ellipse(p_position))
         {

@@ -84,7 +84,7 @@ namespace Play
             {
                 d.m_number_of_lines = layout.RingLines;
                 d.m_a = layout.RingRadius;
-                d.m_b = layout.RingRadius;
+                d.m_b = layout.RingHeight;
                 d.m_space_between = layout.RingWidth;
                 d.m_line_width = 0.1f;
                 d.m_static_line_material = Make.Material("ring");

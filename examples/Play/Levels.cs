@@ -26,6 +26,8 @@ namespace Play
         public string Orbiter;
         public string Orbited;
         public float RingRadius = 9;
+        /// <summary>The ring's inner half height; RingRadius is its inner half width.</summary>
+        public float RingHeight = 9;
         public float RingWidth = 2;
         public int RingLines = 36;
         /// <summary>Direction of the hint triangle, in degrees.</summary>

@@ -42,6 +42,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void The_orbit_that_wins_a_round_ring_never_wins_one_flattened_at_the_top()
+        {
+            StartGame(Save(0));
+            Scenes.LevelLayouts = buildIndex =>
+            {
+                LevelLayout layout = Levels.For(buildIndex);
+                layout.RingHeight = 5;
+                return layout;
+            };
+            OpenLevel(1);
+
+            AimAndStart(5.6f);
+            Host.Wait(25);
+
+            Assert.Equal(Scenes.FirstLevel, Engine.ActiveScene);
+            Assert.Equal(0, Between_Scene_Values.m_saved_data.Get_if_Level_Completed(0));
+            NoErrors();
+        }
+
+        [Fact]
         public void Turning_the_device_in_a_level_turns_the_screen_to_its_landscape_side_only()
         {
             StartGame(Save(0));

@@ -61,7 +61,7 @@ public class Swipe : MonoBehaviour {
 
         if (m_Small_Force_Controller == null)
             m_Small_Force_Controller = FindObjectOfType<Small_Force_Controller>();
-        if(m_Small_Force_Controller.Is_Over_Controller(m_camera_to_world_point))//Si le doigt est sur le force controller
+        if(m_Small_Force_Controller != null && m_Small_Force_Controller.Is_Over_Controller(m_camera_to_world_point))//Si le doigt est sur le force controller
         {
             m_last_mouse_position = m_camera_to_world_point;
             m_draging = false;
@@ -91,6 +91,7 @@ public class Swipe : MonoBehaviour {
             Brake();
             return;
         }
+        m_last_frame_touch_count = Input.touchCount;
 
         if (Input.GetMouseButtonDown(0))//Si on appuie sur l'ecran
         {
@@ -153,7 +154,7 @@ public class Swipe : MonoBehaviour {
 
     public void Set_Draging_to_True()
     {
-        m_draging = false;
+        m_draging = true;
     }
     
     public bool Get_Draging()

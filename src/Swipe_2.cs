@@ -50,7 +50,7 @@ public class Swipe_2 : MonoBehaviour {
         // Looked up lazily in case the controller is spawned after Start.
         if (m_Small_Force_Controller == null)
             m_Small_Force_Controller = FindObjectOfType<Small_Force_Controller>();
-        if(m_Small_Force_Controller.Is_Over_Controller(m_camera.ScreenToWorldPoint(Input.mousePosition)))//Si le doigt est sur le force controller
+        if(m_Small_Force_Controller != null && m_Small_Force_Controller.Is_Over_Controller(m_camera.ScreenToWorldPoint(Input.mousePosition)))//Si le doigt est sur le force controller
         {
             m_last_mouse_position = m_camera.ScreenToWorldPoint(Input.mousePosition);
             m_draging = false;
@@ -78,6 +78,7 @@ public class Swipe_2 : MonoBehaviour {
             Brake();
             return;
         }
+        m_last_frame_touch_count = Input.touchCount;
 
         if (Input.GetMouseButtonDown(0))//Si on appuie sur l'ecran
         {
@@ -138,7 +139,7 @@ public class Swipe_2 : MonoBehaviour {
 
     public void Set_Draging_to_True()
     {
-        m_draging = false;
+        m_draging = true;
     }
     
     public bool Get_Draging()

@@ -113,6 +113,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void A_one_finger_swipe_after_two_fingers_lifted_together_moves_the_manual_camera()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+            Host.Click("Manual Button(Clone)");
+            Vector3 before = Camera.main.transform.position;
+
+            Host.Touch(new Vector2(700, 500), new Vector2(1000, 500));
+            Host.Touch();
+            for (int x = 900; x >= 600; x -= 50)
+                Host.Touch(new Vector2(x, 500));
+            Host.Touch();
+
+            Assert.True(Camera.main.transform.position.x > before.x + 1);
+            NoErrors();
+        }
+
+        [Fact]
         public void The_speed_slider_sets_the_time_scale_of_the_run()
         {
             StartGame(Save(0));

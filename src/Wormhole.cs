@@ -30,12 +30,13 @@ public class Wormhole : MonoBehaviour
 
     private void Awake()
     {
-        // A second instance removes only this component and logs an error; m_instance still points
-        // to the new one.
+        // A second instance removes only this component and logs an error; m_instance keeps
+        // pointing to the live one.
         if (m_instance != null)
         {
             Debug.LogError("Plus d'un wormhole script");
             Destroy(this);
+            return;
         }
         m_instance = this;
     }
@@ -157,9 +158,10 @@ public class Wormhole : MonoBehaviour
         else if (min_distance <= m_min_distance_to_shrink + m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2)
         {
             float shrink_ratio;
-            // Measures from the object's surface, taking half its world x scale as the radius.
-            // Example: teleport 1, shrink 5, gap to surface 3 gives a ratio of 0.5.
-            shrink_ratio = Shrink_Ratio(Mathf.Max(0, min_distance - m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2));
+            // Measures from the object's surface, taking half its world x scale as the radius, and
+            // no less than the teleport radius. Example: teleport 1, shrink 5, gap to surface 3
+            // gives a ratio of 0.5.
+            shrink_ratio = Shrink_Ratio(Mathf.Max(m_min_distance_to_teleportation, min_distance - m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2));
             m_other_gameObject[p_gameObject_index].transform.localScale = shrink_ratio * m_initial_scale[p_gameObject_index];
         }
         else
@@ -170,8 +172,7 @@ public class Wormhole : MonoBehaviour
 
     private float Shrink_Ratio(float p_distance)
     {
-        // The power of 1 makes the ratio linear. The result is negative while the gap is below the
-        // teleport radius, so the scale can flip sign.
+        // The power of 1 makes the ratio linear; a gap at the teleport radius gives 0.
         return Mathf.Pow((p_distance - m_min_distance_to_teleportation) / (m_min_distance_to_shrink - m_min_distance_to_teleportation), 1);
     }
 

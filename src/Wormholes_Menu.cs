@@ -31,12 +31,12 @@ public class Wormholes_Menu : MonoBehaviour
 
     private void Awake()
     {
-        // A duplicate removes only its own component; m_instance is then assigned to the new one
-        // anyway.
+        // A duplicate removes only its own component and leaves m_instance to the live one.
         if (m_instance != null)
         {
             Debug.LogError("Plus d'un wormhole script");
             Destroy(this);
+            return;
         }
         m_instance = this;
     }
@@ -149,9 +149,9 @@ public class Wormholes_Menu : MonoBehaviour
         else if (min_distance <= m_min_distance_to_shrink + m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2)
         {
             float shrink_ratio;
-            // Measures the gap to the surface of the object. Example: teleport 1, shrink 5, gap 3
-            // gives a scale factor of 0.5.
-            shrink_ratio = Shrink_Ratio(Mathf.Max(0, min_distance - m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2));
+            // Measures the gap to the surface of the object, no less than the teleport radius.
+            // Example: teleport 1, shrink 5, gap 3 gives a scale factor of 0.5.
+            shrink_ratio = Shrink_Ratio(Mathf.Max(m_min_distance_to_teleportation, min_distance - m_other_gameObject[p_gameObject_index].transform.lossyScale.x / 2));
             m_other_gameObject[p_gameObject_index].transform.localScale = shrink_ratio * m_initial_scale[p_gameObject_index];
         }
         else
@@ -162,8 +162,7 @@ public class Wormholes_Menu : MonoBehaviour
 
     private float Shrink_Ratio(float p_distance)
     {
-        // Linear, since the power is 1. A gap smaller than the teleport radius gives a negative
-        // factor.
+        // Linear, since the power is 1. A gap at the teleport radius gives 0.
         return Mathf.Pow((p_distance - m_min_distance_to_teleportation) / (m_min_distance_to_shrink - m_min_distance_to_teleportation), 1);
     }
 

@@ -90,6 +90,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void A_sun_whose_surface_reaches_a_wormhole_shrinks_but_never_turns_inside_out()
+        {
+            Saved_Data save = Save(59, true);
+            save.m_tutorial_2_played = save.m_tutorial_5_played = 1;
+            StartGame(save);
+            // Wormhole 2 just below the sun: its centre outside the teleport radius, the sun's surface inside it.
+            Scenes.LevelLayouts = buildIndex =>
+            {
+                LevelLayout layout = Levels.For(buildIndex);
+                layout.Bodies.Find(body => body.Name == "Wormhole 2").Position = new Vector3(0, -2.5f, 0);
+                return layout;
+            };
+            Host.Click("Play Button");
+            Host.Wait(2.5f);
+            Host.Click("Level " + ((int)E.Scene.Wormholes - 1));
+            float smallest = float.MaxValue;
+            for (int i = 0; i < 150; i++)
+            {
+                Host.Frame();
+                if (Engine.ActiveScene == (int)E.Scene.Wormholes)
+                    smallest = Mathf.Min(smallest, Host.Find("Sun").transform.localScale.x);
+            }
+
+            Assert.InRange(smallest, 0, 3.78f);
+            NoErrors();
+        }
+
+        [Fact]
         public void A_planet_that_reaches_the_black_hole_is_swallowed_and_the_game_is_over()
         {
             OpenTableLevel((int)E.Scene.Red_Arrow);

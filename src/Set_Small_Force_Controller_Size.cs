@@ -277,6 +277,8 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
     {
         // Set before re-running the layout, which reads the field rather than the parameter.
         m_controller_size = p_value;
+        // Back to the starting position, which the layout offsets again.
+        transform.position = m_fix_position - new Vector3(m_init_controller_window_x, 0f, 0f);
         Initiate_Controller();
     }
 

@@ -131,6 +131,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Resizing_the_force_controller_while_its_window_slides_in_keeps_it_in_place()
+        {
+            StartGame(Save(0));
+            Host.Click("Options Button");
+            Host.Wait(1.5f);
+            Host.Click("Controller Button");
+            Host.Wait(0.3f);
+
+            Host.Click("Bigger Button");
+            Host.Click("Bigger Button");
+            Host.Wait(3);
+
+            // At rest, the preview is centred on the screen, as when it is not resized.
+            Assert.Equal(Screen.width / 2f, Host.Find("Small Force Controller").transform.position.x, 1);
+        }
+
+        [Fact]
         public void The_speed_slider_sets_the_time_scale_of_the_run()
         {
             StartGame(Save(0));

@@ -49,10 +49,9 @@ public class Black_Hole : MonoBehaviour
 
         m_pair_to_remove = new List<Pair>();
 
+        m_SideMenu_script = FindObjectOfType<SideMenu>();
         Initiate_other_object();
         Check_If_Shrink();
-
-        m_SideMenu_script = FindObjectOfType<SideMenu>();
         
     }
 

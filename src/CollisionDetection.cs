@@ -201,6 +201,7 @@ public class CollisionDetection : MonoBehaviour
         Destroy(explosion, 2.0f);
 
         Deactivate_Button(gameObject);
+        Deactivate_Button(p_other.gameObject);
 
         // Losing the tracked orbiting body ends the game; the return means the orbit-centre check
         // below only runs when the orbiting body survived.
@@ -246,6 +247,8 @@ public class CollisionDetection : MonoBehaviour
 
         FindObjectOfType<Gravity_Manager>().Reset_Orbit_scripts();
         Destroy(explosion, 2.0f);
+
+        Deactivate_Button(gameObject);
 
         if (OrbitManager.m_object_in_orbit == gameObject)
         {
@@ -326,11 +329,12 @@ public class CollisionDetection : MonoBehaviour
 
     void OnTriggerStay (Collider other)
     {
+        // Colliders without a Type component are ignored, as in OnTriggerEnter.
+        if (other.gameObject.GetComponent<Type>() == null)
+            return;
 
         if (m_type == Type.Object_Type.Sun)
         {
-            // This assumes every overlapping collider has a Type component, unlike OnTriggerEnter,
-            // which checks for null.
             Type.Object_Type o_type = other.gameObject.GetComponent<Type>().m_type;
 
             if (o_type == Type.Object_Type.Sun)

@@ -120,11 +120,12 @@ public class LookAt : MonoBehaviour {
     }
 
     /// <summary>
-    /// In manual mode it briefly borrows the orbit body to recentre, then returns to manual.
+    /// In manual mode it briefly borrows the orbit body to snap onto it, then returns to manual.
     /// </summary>
     public void RecenterCamera () {
         if (m_lookAt == null) {
             m_lookAt = OrbitManager.m_orbit_arround;
+            m_camera_locked = true;
             LateUpdate ();
             m_lookAt = null;
         }

@@ -75,7 +75,10 @@ public class MyLineRenderer : MonoBehaviour
         m_points[p_index] = p_point;
 
         // Set_Mesh_Points below rebuilds this vertex anyway.
-        Set_One_Mesh_Points(p_index);
+        if (p_index == m_number_points - 1)
+            Set_Last_Mesh_Points();
+        else
+            Set_One_Mesh_Points(p_index);
 
         m_mesh.Clear();
         m_mesh.subMeshCount = 2;

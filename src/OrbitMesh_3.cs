@@ -21,9 +21,8 @@ public class OrbitMesh_3 : MonoBehaviour
         m_Ellipses_Values_script = this.GetComponentInParent<EllipsesValues>();
         m_material = m_Ellipses_Values_script.m_Orbit_material;
 
-        // Aims for 32 segments; fewer than 32 ellipse lines gives 0 and then a division by zero on
-        // the next line.
-        m_times_less_mesh = m_Ellipses_Values_script.m_number_of_line / 32;
+        // Aims for 32 segments; with fewer than 32 ellipse lines, each line gets its own segment.
+        m_times_less_mesh = Mathf.Max(1, m_Ellipses_Values_script.m_number_of_line / 32);
 
         m_number_of_line = m_Ellipses_Values_script.m_number_of_line / m_times_less_mesh;
 

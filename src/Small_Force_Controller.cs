@@ -281,40 +281,39 @@ public class Small_Force_Controller : MonoBehaviour
     public void Add_Force()
     {
         m_Force_Buttons_Pressed = true;
-        // Held 0.9 s or more, the step becomes four times larger. Both the threshold and the step
-        // are adjusted by the time scale so the rate feels the same in slow motion; a time scale
-        // of 0 divides by zero.
+        // Held 0.9 s or more, the step becomes four times larger. The threshold is adjusted by the
+        // time scale and the step uses unscaled time, so the rate feels the same in slow motion.
         if(m_Add_Force_Button.GetComponent<My_Button>().Get_Time_Since_Button_Holding() >= 0.9f * Time.timeScale)
-            m_adjustable_arrow.Add_Force(m_force_sensibility * Time.deltaTime * 4.0f / Time.timeScale);
+            m_adjustable_arrow.Add_Force(m_force_sensibility * Time.unscaledDeltaTime * 4.0f);
         else
-            m_adjustable_arrow.Add_Force(m_force_sensibility * Time.deltaTime / Time.timeScale);
+            m_adjustable_arrow.Add_Force(m_force_sensibility * Time.unscaledDeltaTime);
     }
 
     public void Remove_Force()
     {
         m_Force_Buttons_Pressed = true;
         if (m_Remove_Force_Button.GetComponent<My_Button>().Get_Time_Since_Button_Holding() >= 0.9f * Time.timeScale)
-            m_adjustable_arrow.Remove_Force(m_force_sensibility * Time.deltaTime * 4.0f / Time.timeScale);
+            m_adjustable_arrow.Remove_Force(m_force_sensibility * Time.unscaledDeltaTime * 4.0f);
         else
-            m_adjustable_arrow.Remove_Force(m_force_sensibility * Time.deltaTime / Time.timeScale);
+            m_adjustable_arrow.Remove_Force(m_force_sensibility * Time.unscaledDeltaTime);
     }
 
     public void Add_Angle()
     {
         m_Angle_Buttons_Pressed = true;
         if (m_Add_Angle_Button.GetComponent<My_Button>().Get_Time_Since_Button_Holding() >= 0.9f * Time.timeScale)
-            m_adjustable_arrow.Add_Angle(m_angle_sensibility * Time.deltaTime * 4.0f / Time.timeScale);
+            m_adjustable_arrow.Add_Angle(m_angle_sensibility * Time.unscaledDeltaTime * 4.0f);
         else
-            m_adjustable_arrow.Add_Angle(m_angle_sensibility * Time.deltaTime / Time.timeScale);
+            m_adjustable_arrow.Add_Angle(m_angle_sensibility * Time.unscaledDeltaTime);
     }
 
     public void Remove_Angle()
     {
         m_Angle_Buttons_Pressed = true;
         if (m_Remove_Angle_Button.GetComponent<My_Button>().Get_Time_Since_Button_Holding() >= 0.9f * Time.timeScale)
-            m_adjustable_arrow.Remove_Angle(m_angle_sensibility * Time.deltaTime * 4.0f / Time.timeScale);
+            m_adjustable_arrow.Remove_Angle(m_angle_sensibility * Time.unscaledDeltaTime * 4.0f);
         else
-            m_adjustable_arrow.Remove_Angle(m_angle_sensibility * Time.deltaTime / Time.timeScale);
+            m_adjustable_arrow.Remove_Angle(m_angle_sensibility * Time.unscaledDeltaTime);
     }
 
     private void Set_Active_Arrow()

@@ -23,8 +23,7 @@ public class Sun_Emission : MonoBehaviour
         m_renderer = GetComponent<Renderer>();
         m_init_color_emission = m_renderer.material.GetColor("_EmissionColor");
         m_actual_color = m_init_color_emission;
-        // The factor is m_min + m_gap*(sin+1), so it spans 0.98 to 0.98+0.07*2 = 1.12, not up to
-        // m_max.
+        // The factor is m_min + m_gap*(sin+1)/2, so it spans 0.98 to 1.05.
         m_min = 0.98f;
         m_max = 1.05f;
         // Borrows the halo's pulse speed from a sibling, so glow and halo beat together; needs a
@@ -61,7 +60,7 @@ public class Sun_Emission : MonoBehaviour
         // spans all the time since startup.
         float delta_time = (Time.realtimeSinceStartup - m_last_frame_time)*alpha;
         m_last_frame_sin += delta_time;
-        float sin = m_min + m_gap * ((Mathf.Sin(m_last_frame_sin * m_speed) + 1.0f));
+        float sin = m_min + m_gap * ((Mathf.Sin(m_last_frame_sin * m_speed) + 1.0f) / 2.0f);
         m_renderer.material.SetColor("_EmissionColor", m_actual_color * sin);
         m_last_frame_time = Time.realtimeSinceStartup;
     }

@@ -42,6 +42,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void The_orbit_that_wins_a_round_ring_never_wins_one_flattened_at_the_top()
+        {
+            StartGame(Save(0));
+            Scenes.LevelLayouts = buildIndex =>
+            {
+                LevelLayout layout = Levels.For(buildIndex);
+                layout.RingHeight = 5;
+                return layout;
+            };
+            OpenLevel(1);
+
+            AimAndStart(5.6f);
+            Host.Wait(25);
+
+            Assert.Equal(Scenes.FirstLevel, Engine.ActiveScene);
+            Assert.Equal(0, Between_Scene_Values.m_saved_data.Get_if_Level_Completed(0));
+            NoErrors();
+        }
+
+        [Fact]
         public void Turning_the_device_in_a_level_turns_the_screen_to_its_landscape_side_only()
         {
             StartGame(Save(0));
@@ -90,6 +110,41 @@ namespace Game.Tests
             Assert.True(turned.x > 0.5f);
             Assert.Equal(stronger.magnitude, turned.magnitude, 3);
             NoErrors();
+        }
+
+        [Fact]
+        public void A_one_finger_swipe_after_two_fingers_lifted_together_moves_the_manual_camera()
+        {
+            StartGame(Save(0));
+            OpenLevel(1);
+            Host.Click("Manual Button(Clone)");
+            Vector3 before = Camera.main.transform.position;
+
+            Host.Touch(new Vector2(700, 500), new Vector2(1000, 500));
+            Host.Touch();
+            for (int x = 900; x >= 600; x -= 50)
+                Host.Touch(new Vector2(x, 500));
+            Host.Touch();
+
+            Assert.True(Camera.main.transform.position.x > before.x + 1);
+            NoErrors();
+        }
+
+        [Fact]
+        public void Resizing_the_force_controller_while_its_window_slides_in_keeps_it_in_place()
+        {
+            StartGame(Save(0));
+            Host.Click("Options Button");
+            Host.Wait(1.5f);
+            Host.Click("Controller Button");
+            Host.Wait(0.3f);
+
+            Host.Click("Bigger Button");
+            Host.Click("Bigger Button");
+            Host.Wait(3);
+
+            // At rest, the preview is centred on the screen, as when it is not resized.
+            Assert.Equal(Screen.width / 2f, Host.Find("Small Force Controller").transform.position.x, 1);
         }
 
         [Fact]

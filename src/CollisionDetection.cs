@@ -56,7 +56,7 @@ public class CollisionDetection : MonoBehaviour
 
         // The prefab reference is replaced by this body's own hidden copy, so each body has its
         // own explosion object.
-        m_explosion = Instantiate(m_explosion) as GameObject;
+        m_explosion = Instantiate(m_explosion);
         m_explosion.GetComponent<Explosion>().Set_GameObject(gameObject);
         m_explosion.SetActive(false);
 
@@ -64,7 +64,7 @@ public class CollisionDetection : MonoBehaviour
         // stay null and zero.
         if (m_type == Type.Object_Type.Sun || m_type == Type.Object_Type.Antimatter)
         {
-            m_fusion = Instantiate(m_fusion) as GameObject;
+            m_fusion = Instantiate(m_fusion);
             m_fusion.GetComponent<Fusion>().Set_GameObject(gameObject);
             m_fusion.SetActive(false);
 

@@ -135,17 +135,17 @@ public class Orbit : MonoBehaviour
 
         // Squared distance, which gives inverse-square pull; two bodies at the same place divide
         // by zero.
-        float max_dist = (transform.position.x - p_object.transform.position.x) *
+        float sqr_dist = (transform.position.x - p_object.transform.position.x) *
                            (transform.position.x - p_object.transform.position.x) +
                          (transform.position.y - p_object.transform.position.y) *
                            (transform.position.y - p_object.transform.position.y);
 
         // Same kind of matter attracts; matter and antimatter repel.
         if (m_antimatter == p_object.m_antimatter)
-            return p_object.m_mass / max_dist * m_const_grav;
+            return p_object.m_mass / sqr_dist * m_const_grav;
 
         else
-            return -1.0f * p_object.m_mass / max_dist * m_const_grav;
+            return -1.0f * p_object.m_mass / sqr_dist * m_const_grav;
     }
 
     public float Get_Mass() { return m_mass; }

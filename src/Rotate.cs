@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Rotate : MonoBehaviour
 {
-    private Vector3 m_rotation_angle;
+    private Vector3 m_rotation_axis;
     public float m_rotation_speed;
     private Slider m_slider;
     private float m_BH_Time_effect;
@@ -16,7 +16,7 @@ public class Rotate : MonoBehaviour
             m_slider = l_gameManager_script.Get_Slider();
         }
         m_BH_Time_effect = 1.0f;
-        m_rotation_angle = new Vector3(0.0f, 0.0f, 1.0f);
+        m_rotation_axis = new Vector3(0.0f, 0.0f, 1.0f);
     }
 
     void FixedUpdate()
@@ -24,12 +24,12 @@ public class Rotate : MonoBehaviour
         if (m_slider != null)
         {
             //la vitesse de rotation de la belle farandole.
-            transform.Rotate(m_rotation_angle * Time.fixedDeltaTime, m_rotation_speed * m_slider.value * m_BH_Time_effect);
+            transform.Rotate(m_rotation_axis * Time.fixedDeltaTime, m_rotation_speed * m_slider.value * m_BH_Time_effect);
         }
         else
         {
             //la vitesse de rotation de la belle farandole.
-            transform.Rotate(m_rotation_angle * Time.fixedDeltaTime, m_rotation_speed * m_BH_Time_effect);
+            transform.Rotate(m_rotation_axis * Time.fixedDeltaTime, m_rotation_speed * m_BH_Time_effect);
         }
         
     }

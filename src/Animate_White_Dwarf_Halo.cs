@@ -21,7 +21,7 @@ public class Animate_White_Dwarf_Halo : MonoBehaviour
 
 	// TIME CONTROLLER
 	private float m_last_frame_time;
-	private float m_last_frame_sin;
+	private float m_phase;
 
 	//. REFERENCE
 	private Slider m_slider;
@@ -96,11 +96,11 @@ public class Animate_White_Dwarf_Halo : MonoBehaviour
 		// Real time scaled by the slider replaces Time.timeScale, and the phase accumulates so
 		// speed changes do not jump.
 		float l_delta_time = (Time.realtimeSinceStartup - m_last_frame_time) * l_time_factor;
-		m_last_frame_sin += l_delta_time;
+		m_phase += l_delta_time;
 
 
 		//. Get new Scalation
-		m_new_scale = m_min + m_gap * Mathf.Sin(m_last_frame_sin * m_speed);
+		m_new_scale = m_min + m_gap * Mathf.Sin(m_phase * m_speed);
 
 		//. Change Scale
 		transform.localScale = m_new_scale * m_actual_scale;

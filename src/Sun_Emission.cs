@@ -14,7 +14,7 @@ public class Sun_Emission : MonoBehaviour
     private float m_speed;
     private float m_gap;
     private float m_last_frame_time;
-    private float m_last_frame_sin;
+    private float m_phase;
 
     private Slider m_slider;
 
@@ -59,8 +59,8 @@ public class Sun_Emission : MonoBehaviour
         // and 0.5 halves its rate. On the first frame m_last_frame_time is 0, so the first step
         // spans all the time since startup.
         float delta_time = (Time.realtimeSinceStartup - m_last_frame_time)*alpha;
-        m_last_frame_sin += delta_time;
-        float sin = m_min + m_gap * ((Mathf.Sin(m_last_frame_sin * m_speed) + 1.0f) / 2.0f);
+        m_phase += delta_time;
+        float sin = m_min + m_gap * ((Mathf.Sin(m_phase * m_speed) + 1.0f) / 2.0f);
         m_renderer.material.SetColor("_EmissionColor", m_actual_color * sin);
         m_last_frame_time = Time.realtimeSinceStartup;
     }

@@ -16,7 +16,7 @@ public class White_Dwarf_Emission : MonoBehaviour
     private float m_speed;
     private float m_gap;
     private float m_last_frame_time;
-    private float m_last_frame_sin;
+    private float m_phase;
     private Slider m_slider;
 
 
@@ -58,9 +58,9 @@ public class White_Dwarf_Emission : MonoBehaviour
         // Adds only the elapsed real time times the slider value to the phase, so changing the
         // slider changes the rate without a jump in phase.
         float delta = (Time.realtimeSinceStartup - m_last_frame_time) * speed_coeficient;
-        m_last_frame_sin = m_last_frame_sin + delta;
+        m_phase = m_phase + delta;
         // Sin+1 lies between 0 and 2, so the factor ranges from 0.99 to 1.03 (m_min + 2·m_gap).
-        float new_luminozity = m_min + m_gap * (Mathf.Sin(m_last_frame_sin * m_speed) + 1f);
+        float new_luminozity = m_min + m_gap * (Mathf.Sin(m_phase * m_speed) + 1f);
         m_renderer.material.SetColor("_EmissionColor", m_actual_color * new_luminozity);
         m_last_frame_time = Time.realtimeSinceStartup;
     }

@@ -50,18 +50,18 @@ public class Sun_Emission : MonoBehaviour
 
     void Update()
     {
-        float alpha = 1;
+        float time_factor = 1;
         if(m_slider != null)
         {
-            alpha = m_slider.value;
+            time_factor = m_slider.value;
         }
         // Real time is used, so the pulse runs even when timeScale is 0; slider value 0 freezes it
         // and 0.5 halves its rate. On the first frame m_last_frame_time is 0, so the first step
         // spans all the time since startup.
-        float delta_time = (Time.realtimeSinceStartup - m_last_frame_time)*alpha;
+        float delta_time = (Time.realtimeSinceStartup - m_last_frame_time)*time_factor;
         m_phase += delta_time;
-        float sin = m_min + m_gap * ((Mathf.Sin(m_phase * m_speed) + 1.0f) / 2.0f);
-        m_renderer.material.SetColor("_EmissionColor", m_actual_color * sin);
+        float luminosity = m_min + m_gap * ((Mathf.Sin(m_phase * m_speed) + 1.0f) / 2.0f);
+        m_renderer.material.SetColor("_EmissionColor", m_actual_color * luminosity);
         m_last_frame_time = Time.realtimeSinceStartup;
     }
 }

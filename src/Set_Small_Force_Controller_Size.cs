@@ -98,7 +98,7 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
                                      Screen.width / 2f;
         // Finding out by using the height what the rough ratio of the screen of comperable to a 1920 x 1080 screen
         // is. Again used to position. 
-        m_scale_factor = (float)Screen.height / 1080f;
+        m_scale_factor = Screen.height / 1080f;
 
         // Must be read before Set_Buttons and Initiate_Controller, because both depend on it.
         m_controller_size = Between_Scene_Values.m_saved_data.m_force_controller_size;

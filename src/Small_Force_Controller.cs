@@ -166,7 +166,7 @@ public class Small_Force_Controller : MonoBehaviour
         text.verticalOverflow = VerticalWrapMode.Overflow;
 
         // Scaled from 40 pt at 1080 px height: at 1080 with size 1.3 this gives 52.
-        text.fontSize = Mathf.CeilToInt((float)Screen.height / 1080.0f * 40.0f * m_controller_size);
+        text.fontSize = Mathf.CeilToInt(Screen.height / 1080.0f * 40.0f * m_controller_size);
     }
 
     private void Add_Angle_Text()
@@ -189,7 +189,7 @@ public class Small_Force_Controller : MonoBehaviour
         text.horizontalOverflow = HorizontalWrapMode.Overflow;
         text.verticalOverflow = VerticalWrapMode.Overflow;
 
-        text.fontSize = Mathf.CeilToInt((float)Screen.height / 1080.0f * 40.0f * m_controller_size);
+        text.fontSize = Mathf.CeilToInt(Screen.height / 1080.0f * 40.0f * m_controller_size);
     }
 
     private void Add_Force_Angle_Button()

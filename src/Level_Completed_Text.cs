@@ -18,7 +18,7 @@ public class Level_Completed_Text : MonoBehaviour
 
     void Start()
     {
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             this.GetComponent<UnityEngine.UI.Text>().text= "Niveau complété!";
         }

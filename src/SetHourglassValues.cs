@@ -15,9 +15,8 @@ public class SetHourglassValues : MonoBehaviour
         // About 100 pixels on a 1080-pixel screen, a fixed share of the height that does not
         // depend on the menu values.
         float button_size = Screen.height * 0.092592f;
-        float arrow_height = button_size;
         GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, button_size);
-        GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, arrow_height);
+        GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, button_size);
 
 
         // Sets icon position

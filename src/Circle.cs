@@ -127,8 +127,7 @@ public class Circle : MonoBehaviour
         }
 		//On ne veut pas non plus que la souris depasse les limites
 		float potential_distance = m_max_length + m_radius * 2; //Sinon le circle collider serait a l'interieur du trigger collider
-		float the_distance = (m_last_mouse_distance + m_delta_distance);
-		if (the_distance > potential_distance)
+		if (m_last_mouse_distance + m_delta_distance > potential_distance)
 		{
 			m_last_arrow_distance = m_max_length;
 			m_delta_distance = 0;
@@ -143,9 +142,8 @@ public class Circle : MonoBehaviour
 		}
 		//On ne veut pas non plus que la souris depasse les limites
 		float potential_distance_min = m_min_length + m_arrow_script.Get_Triangle_Length(); //Sinon le circle collider serait a l'interieur du trigger collider
-		float the_distance_min = (m_last_mouse_distance + m_delta_distance);
 
-		if (the_distance_min < potential_distance_min)
+		if (m_last_mouse_distance + m_delta_distance < potential_distance_min)
 		{
 			m_last_arrow_distance = m_min_length;
 			m_delta_distance = 0;

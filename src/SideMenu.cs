@@ -115,13 +115,12 @@ public class SideMenu : MonoBehaviour
         // one.
         arrow_GO.transform.SetParent(m_button_array[0].transform);
 
-        // Half a grid cell, negative; it is used as the y coordinate below even though it is named
-        // x_pos.
-        float x_pos = -GetComponentInParent<GridLayoutGroup>().cellSize.x / 2.0f;
+        // Half a grid cell, negative; used as the y coordinate.
+        float y_pos = -GetComponentInParent<GridLayoutGroup>().cellSize.x / 2.0f;
         // Scales with the parent width, so the arrow keeps its place when the menu is resized;
         // used as the x coordinate.
-        float y_pos = transform.parent.GetComponent<RectTransform>().rect.width * (0.401667f / 1.0f);
-        arrow_GO.transform.localPosition = new Vector3(y_pos, x_pos, 0);
+        float x_pos = transform.parent.GetComponent<RectTransform>().rect.width * (0.401667f / 1.0f);
+        arrow_GO.transform.localPosition = new Vector3(x_pos, y_pos, 0);
 
         arrow_GO.transform.localScale = new Vector3(1, 1, 1);
     }

@@ -119,7 +119,7 @@ public class SideMenu : MonoBehaviour
         float y_pos = -GetComponentInParent<GridLayoutGroup>().cellSize.x / 2.0f;
         // Scales with the parent width, so the arrow keeps its place when the menu is resized;
         // used as the x coordinate.
-        float x_pos = transform.parent.GetComponent<RectTransform>().rect.width * (0.401667f / 1.0f);
+        float x_pos = transform.parent.GetComponent<RectTransform>().rect.width * 0.401667f;
         arrow_GO.transform.localPosition = new Vector3(x_pos, y_pos, 0);
 
         arrow_GO.transform.localScale = new Vector3(1, 1, 1);

@@ -271,8 +271,7 @@ public class SideMenu : MonoBehaviour
             }
 
             // On ajoute un listener au côté de la fonction click sur le handler
-            int index = 0;
-            index = i;
+            int index = i;
             m_button_array[i].GetComponent<Button>().onClick.AddListener(() => Call_Look_At(index));
         }
 

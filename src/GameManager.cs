@@ -535,17 +535,17 @@ public class GameManager : MonoBehaviour
 
         StartCoroutine(ResumeAfterNSeconds_LevelComplete(1f));
     }
-    private float timer_2 = 0f;
+    private float m_level_complete_timer = 0f;
     /// <summary>
     /// Re-schedules itself once per frame until timePeriod seconds of unscaled time pass, easing
-    /// the text scale toward 1; timer_2 is a field so the count survives across the chained
-    /// coroutines and is reset to 0 at the end.
+    /// the text scale toward 1; m_level_complete_timer is a field so the count survives across
+    /// the chained coroutines and is reset to 0 at the end.
     /// </summary>
     private IEnumerator ResumeAfterNSeconds_LevelComplete(float timePeriod)
     {
         yield return new WaitForEndOfFrame();
-        timer_2 += Time.unscaledDeltaTime;
-        if (timer_2 < timePeriod)
+        m_level_complete_timer += Time.unscaledDeltaTime;
+        if (m_level_complete_timer < timePeriod)
         {
             // Lerp with factor dt*15 covers about a quarter of the remaining gap per frame at 60
             // fps (1/60*15 = 0.25).
@@ -554,7 +554,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            timer_2 = 0;
+            m_level_complete_timer = 0;
             m_SideMenu_script.Set_All_Buttons_Interractable();
             // Scene index 61 loads scene 62 only the first time it is won; the flag is saved first
             // so later wins go to the main menu.

@@ -244,56 +244,56 @@ public class Arrow : MonoBehaviour
 	//Bouton pour modifer la flêche directement
 	public void Add_Force(float p_force_to_add)
     {
-		float m_theta = Mathf.Atan2(m_position.y, m_position.x);
-		float m_distance = m_position.magnitude;
+		float theta = Mathf.Atan2(m_position.y, m_position.x);
+		float distance = m_position.magnitude;
 		// Clamps so |m_position| never goes past m_max_length; a step of 0 at the limit still
 		// moves the circle by zero.
-		if(m_distance + p_force_to_add >= m_max_length)
+		if(distance + p_force_to_add >= m_max_length)
         {
-			p_force_to_add = m_max_length - m_distance;
+			p_force_to_add = m_max_length - distance;
         }
-		Vector3 m_movement = new Vector3(Mathf.Cos(m_theta) * p_force_to_add, Mathf.Sin(m_theta) * p_force_to_add, 0);
-		moveArrow(m_movement);
+		Vector3 movement = new Vector3(Mathf.Cos(theta) * p_force_to_add, Mathf.Sin(theta) * p_force_to_add, 0);
+		moveArrow(movement);
 
 		//Il faut aussi déplacer le Circle pour se placer tout au bout de la flêche
-		m_circle_GameObject.transform.position += m_movement;
+		m_circle_GameObject.transform.position += movement;
 	}
 
 	//Bouton pour modifer la flêche directement
 	public void Remove_Force(float p_force_to_remove)
 	{
-		float m_theta = Mathf.Atan2(m_position.y, m_position.x);
-		float m_distance = m_position.magnitude;
+		float theta = Mathf.Atan2(m_position.y, m_position.x);
+		float distance = m_position.magnitude;
 		// Likewise clamps at m_min_length so the direction never flips.
-		if (m_distance - p_force_to_remove <= m_min_length)
+		if (distance - p_force_to_remove <= m_min_length)
 		{
-			p_force_to_remove = m_distance - m_min_length;
+			p_force_to_remove = distance - m_min_length;
 		}
-		Vector3 m_movement = (new Vector3(Mathf.Cos(m_theta) * p_force_to_remove, Mathf.Sin(m_theta) * p_force_to_remove, 0)) * (-1); //on inverse le signe
-		moveArrow(m_movement);
-		m_circle_GameObject.transform.position += m_movement;
+		Vector3 movement = (new Vector3(Mathf.Cos(theta) * p_force_to_remove, Mathf.Sin(theta) * p_force_to_remove, 0)) * (-1); //on inverse le signe
+		moveArrow(movement);
+		m_circle_GameObject.transform.position += movement;
 	}
 
 	//Bouton pour modifer la flêche directement
 	public void Add_Angle(float p_angle_to_add)
 	{
 		p_angle_to_add *= -1; //Mathf atan2 est inverser par rapport a notre repère
-		float m_theta = Mathf.Atan2(m_position.y, m_position.x) + p_angle_to_add;
-		float m_distance = m_position.magnitude;
+		float theta = Mathf.Atan2(m_position.y, m_position.x) + p_angle_to_add;
+		float distance = m_position.magnitude;
 		// Rotates at constant length; moveArrow adds a delta, so the old position is subtracted
 		// first.
-		Vector3 m_movement = new Vector3(Mathf.Cos(m_theta) * m_distance, Mathf.Sin(m_theta) * m_distance, 0) - m_position;
+		Vector3 movement = new Vector3(Mathf.Cos(theta) * distance, Mathf.Sin(theta) * distance, 0) - m_position;
 		
-		moveArrow(m_movement);
+		moveArrow(movement);
 
 		//Il faut modifier la position locale du circle pour suivre l'arrow point
 
-		Vector3 m_local_circle_position = m_position;
+		Vector3 local_circle_position = m_position;
 		// The circle is set absolutely here, not moved by a delta, so it stays at the tip plus
 		// both radii.
-		m_local_circle_position.x += (m_circle_GameObject.GetComponent<Circle>().m_radius + m_radius) * Mathf.Cos(m_theta);
-		m_local_circle_position.y += (m_circle_GameObject.GetComponent<Circle>().m_radius + m_radius) * Mathf.Sin(m_theta);
-		m_circle_GameObject.transform.localPosition = m_local_circle_position;
+		local_circle_position.x += (m_circle_GameObject.GetComponent<Circle>().m_radius + m_radius) * Mathf.Cos(theta);
+		local_circle_position.y += (m_circle_GameObject.GetComponent<Circle>().m_radius + m_radius) * Mathf.Sin(theta);
+		m_circle_GameObject.transform.localPosition = local_circle_position;
 	}
 
 	//Bouton pour modifer la flêche directement

@@ -67,13 +67,13 @@ public class Circle : MonoBehaviour
 	{
 		//Added the arrow radius to have a good position
 		transform.localPosition = m_arrow_script.m_attached_object.GetComponent<Orbit>().initVelocity;
-		Vector3 m_pos = transform.localPosition;
-		float m_last_theta = Mathf.Atan2(m_pos.y, m_pos.x);
+		Vector3 pos = transform.localPosition;
+		float theta = Mathf.Atan2(pos.y, pos.x);
 		// Offset by the circle radius plus the arrow radius so the handle sits beyond the tip.
-		m_pos.x += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Cos(m_last_theta);
-		m_pos.y += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Sin(m_last_theta);
-		m_pos.z = 0;
-		transform.localPosition = m_pos;
+		pos.x += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Cos(theta);
+		pos.y += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Sin(theta);
+		pos.z = 0;
+		transform.localPosition = pos;
 	}
 
 	void InitiateCircleCollider()
@@ -95,9 +95,9 @@ public class Circle : MonoBehaviour
 		if (m_mouse_drag == false)
 		{
 			//We need to save the position of the Mouse (in Polar Coordinates) to compare it and calculate the delta when moving
-			Vector3 m_world_mouse_position_relative_to_GameObj = m_camera.ScreenToWorldPoint(Input.mousePosition) - m_arrow_script.m_attached_object.transform.position;
-			m_last_mouse_theta = Mathf.Atan2(m_world_mouse_position_relative_to_GameObj.y, m_world_mouse_position_relative_to_GameObj.x);
-			m_last_mouse_distance = Mathf.Sqrt(Mathf.Pow(m_world_mouse_position_relative_to_GameObj.x, 2) + Mathf.Pow(m_world_mouse_position_relative_to_GameObj.y, 2));
+			Vector3 world_mouse_position_relative_to_GameObj = m_camera.ScreenToWorldPoint(Input.mousePosition) - m_arrow_script.m_attached_object.transform.position;
+			m_last_mouse_theta = Mathf.Atan2(world_mouse_position_relative_to_GameObj.y, world_mouse_position_relative_to_GameObj.x);
+			m_last_mouse_distance = Mathf.Sqrt(Mathf.Pow(world_mouse_position_relative_to_GameObj.x, 2) + Mathf.Pow(world_mouse_position_relative_to_GameObj.y, 2));
 
 			//Save the last position of the arrow too, to add the movement
 			Vector3 l_pos = transform.position - m_arrow_script.m_attached_object.transform.position;
@@ -114,7 +114,7 @@ public class Circle : MonoBehaviour
 
 
 		//Move the circle and the arrow to polar coordinates
-		Vector3 m_pos = Vector3.zero;
+		Vector3 pos = Vector3.zero;
 
 		float distance = m_last_arrow_distance + m_delta_distance;
 
@@ -151,34 +151,34 @@ public class Circle : MonoBehaviour
 
 
 
-		// Polar to Cartesian with the accumulated angle; m_pos is then used as the arrow's local
+		// Polar to Cartesian with the accumulated angle; pos is then used as the arrow's local
 		// tip.
-		m_pos.x = (m_last_arrow_distance + m_delta_distance) * Mathf.Cos(m_last_arrow_theta + m_delta_theta);
-		m_pos.y = (m_last_arrow_distance + m_delta_distance) * Mathf.Sin(m_last_arrow_theta + m_delta_theta);
-		m_pos.z = transform.position.z;
+		pos.x = (m_last_arrow_distance + m_delta_distance) * Mathf.Cos(m_last_arrow_theta + m_delta_theta);
+		pos.y = (m_last_arrow_distance + m_delta_distance) * Mathf.Sin(m_last_arrow_theta + m_delta_theta);
+		pos.z = transform.position.z;
 
 		//Update the last
 		m_last_arrow_theta = m_last_arrow_theta + m_delta_theta;
 		m_last_arrow_distance = m_last_arrow_distance + m_delta_distance;
 
-		Vector3 circle_position = m_pos;
+		Vector3 circle_position = pos;
 		circle_position.x += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Cos(m_last_arrow_theta);
 		circle_position.y += (m_radius + transform.parent.GetComponent<Arrow>().GetRadius()) * Mathf.Sin(m_last_arrow_theta);
 		circle_position.z = 0;
 		transform.localPosition = circle_position;
 
-		m_arrow_script.moveArrowTo(m_pos);
+		m_arrow_script.moveArrowTo(pos);
 
 	}
 
 	void Calculate_Delta()
     {
 		//Calcul the delta in theta coordinate polar because we only need to use rotation
-		Vector3 m_world_mouse_position_relative_to_GameObj = m_camera.ScreenToWorldPoint(Input.mousePosition) - m_arrow_script.m_attached_object.transform.position;
+		Vector3 world_mouse_position_relative_to_GameObj = m_camera.ScreenToWorldPoint(Input.mousePosition) - m_arrow_script.m_attached_object.transform.position;
 		// Atan2 wraps at ±π, so a drag across the negative x axis can give a delta of nearly 2π;
 		// sin and cos absorb it.
-		m_delta_theta = Mathf.Atan2(m_world_mouse_position_relative_to_GameObj.y, m_world_mouse_position_relative_to_GameObj.x) - m_last_mouse_theta;
-		m_delta_distance = Mathf.Sqrt(Mathf.Pow(m_world_mouse_position_relative_to_GameObj.x, 2) + Mathf.Pow(m_world_mouse_position_relative_to_GameObj.y, 2)) - m_last_mouse_distance;
+		m_delta_theta = Mathf.Atan2(world_mouse_position_relative_to_GameObj.y, world_mouse_position_relative_to_GameObj.x) - m_last_mouse_theta;
+		m_delta_distance = Mathf.Sqrt(Mathf.Pow(world_mouse_position_relative_to_GameObj.x, 2) + Mathf.Pow(world_mouse_position_relative_to_GameObj.y, 2)) - m_last_mouse_distance;
 		m_last_mouse_theta = m_delta_theta + m_last_mouse_theta;
 		m_last_mouse_distance = m_delta_distance + m_last_mouse_distance;
 	}

@@ -331,7 +331,7 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
     void Add_Force_Text()
     {
         // Sets the inside text
-        Text m_Force_Text_GameObject_Text = m_Force_Text_GameObject.GetComponent<Text>();
+        Text force_text = m_Force_Text_GameObject.GetComponent<Text>();
 
         // Set the text field position and size
         m_Force_Text_GameObject.transform.localPosition = new Vector3(0f,
@@ -343,14 +343,14 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
                                                                                         Screen.height * m_pct_window_height / 2);
 
         // Set the text components
-        m_Force_Text_GameObject_Text.alignment = TextAnchor.MiddleCenter;
+        force_text.alignment = TextAnchor.MiddleCenter;
         // Geometry alignment and overflow let the text grow with fontSize without being clipped by
         // its box.
-        m_Force_Text_GameObject_Text.alignByGeometry = true;
-        m_Force_Text_GameObject_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
-        m_Force_Text_GameObject_Text.verticalOverflow = VerticalWrapMode.Overflow;
+        force_text.alignByGeometry = true;
+        force_text.horizontalOverflow = HorizontalWrapMode.Overflow;
+        force_text.verticalOverflow = VerticalWrapMode.Overflow;
         // 40 points at 1080 pixels of height and size 1; at 1.6 on a 1080 screen this gives 64.
-        m_Force_Text_GameObject_Text.fontSize = Mathf.CeilToInt(Screen.height / 1080f * 40 * m_controller_size);
+        force_text.fontSize = Mathf.CeilToInt(Screen.height / 1080f * 40 * m_controller_size);
     }
 
     /// <summary>
@@ -360,7 +360,7 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
     void Add_Angle_Text()
     {
         // instantiates the angle game object
-        Text m_Angle_Text_GameObject_Text = m_Angle_Text_GameObject.GetComponent<Text>();
+        Text angle_text = m_Angle_Text_GameObject.GetComponent<Text>();
 
         // First, we transform the angle_text gameobject to the length and width 
         // we need it to be.
@@ -374,11 +374,11 @@ public class Set_Small_Force_Controller_Size : MonoBehaviour
 
         // Then we verse it so it is correctly a position.
         // We center the text angle
-        m_Angle_Text_GameObject_Text.alignment = TextAnchor.MiddleCenter;
-        m_Angle_Text_GameObject_Text.alignByGeometry = true;
-        m_Angle_Text_GameObject_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
-        m_Angle_Text_GameObject_Text.verticalOverflow = VerticalWrapMode.Overflow;
-        m_Angle_Text_GameObject_Text.fontSize = Mathf.CeilToInt(Screen.height / 1080f * 40 * m_controller_size);
+        angle_text.alignment = TextAnchor.MiddleCenter;
+        angle_text.alignByGeometry = true;
+        angle_text.horizontalOverflow = HorizontalWrapMode.Overflow;
+        angle_text.verticalOverflow = VerticalWrapMode.Overflow;
+        angle_text.fontSize = Mathf.CeilToInt(Screen.height / 1080f * 40 * m_controller_size);
     }
 
     /// <summary>

@@ -20,13 +20,13 @@ public class SetHourglassValues : MonoBehaviour
 
 
         // Sets icon position
-        float m_position = -0.193209f * menu_width;
+        float position = -0.193209f * menu_width;
         // Sits 0.124444 of the screen height below the top edge, measured from the parent's
         // center.
-        float m_height = Screen.height / 2f - 0.124444f * Screen.height;
+        float height = Screen.height / 2f - 0.124444f * Screen.height;
 
         // set button so it begins above the parent menu object
-        GetComponent<RectTransform>().localPosition = new Vector3(m_position, m_height, 0);
+        GetComponent<RectTransform>().localPosition = new Vector3(position, height, 0);
     }
 
     // Simple update function.

@@ -77,11 +77,11 @@ public class SetMenuButtonValues : MonoBehaviour
     {
         ////////////////////////////////////////////////////
         /// Up Arrow Button Position
-        float m_up_arrow_height = (Screen.height / 2f - m_top / 2) + m_button_size / 2;
+        float up_arrow_height = (Screen.height / 2f - m_top / 2) + m_button_size / 2;
 
         ////////////////////////////////////////////////////
         /// Return the normalized set value of the up arrow button.
-        return new Vector3(0, m_up_arrow_height, 0);
+        return new Vector3(0, up_arrow_height, 0);
     }
 
 
@@ -94,17 +94,17 @@ public class SetMenuButtonValues : MonoBehaviour
 
         // Change the top position of the beginning target by starting to calculate buttons on the the space just before
         // the top up arrow button.
-        float m_height = Screen.height / 2f - m_top / 2;
+        float height = Screen.height / 2f - m_top / 2;
 
         // Add buffer time for the first space between the top up arrow and the buttons
-        m_height -= m_space_between_buttons;
+        height -= m_space_between_buttons;
 
         // Add buffer time for the first top button.
-        m_height -= m_arrow_height / 2;
+        height -= m_arrow_height / 2;
 
         ////////////////////////////////////////////////////
         /// Return the normalized set value of button_0.
-        return new Vector3(0, m_height, 0);
+        return new Vector3(0, height, 0);
     }
 
     // Sets positions for button_1 which is the second button
@@ -116,20 +116,20 @@ public class SetMenuButtonValues : MonoBehaviour
         /// Button One Position
 
         // Start at the top of the of the first up arrow.
-        float m_height = Screen.height / 2f - m_top / 2;
+        float height = Screen.height / 2f - m_top / 2;
 
         // Add buffer time for the first space between the top up arrow and the buttons
-        m_height -= 2 * m_space_between_buttons;
+        height -= 2 * m_space_between_buttons;
 
         // Add buffer time for the first top button.
-        m_height -= m_arrow_height / 2;
+        height -= m_arrow_height / 2;
 
         // Add the first buttons height.
-        m_height -= m_button_size;
+        height -= m_button_size;
 
         ////////////////////////////////////////////////////
         /// Return the normalized set value of button_1.
-        return new Vector3(0, m_height, 0);
+        return new Vector3(0, height, 0);
     }
 
     // Sets positions for button_2 which is the third button
@@ -140,20 +140,20 @@ public class SetMenuButtonValues : MonoBehaviour
         /// Button Two Position
 
         // Start at the top of the of the first up arrow.
-        float m_height = Screen.height / 2f - m_top / 2;
+        float height = Screen.height / 2f - m_top / 2;
 
         // Add buffer time for the first space between the top up arrow and the buttons
-        m_height -= 3 * m_space_between_buttons;
+        height -= 3 * m_space_between_buttons;
 
         // Add buffer time for the first top button.
-        m_height -= m_arrow_height / 2;
+        height -= m_arrow_height / 2;
 
         // Add the first buttons height.
-        m_height -= 2 * m_button_size;
+        height -= 2 * m_button_size;
 
         ////////////////////////////////////////////////////
         /// Return the normalized set value of button_2.
-        return new Vector3(0, m_height, 0);
+        return new Vector3(0, height, 0);
     }
 
     // Sets the Arrow down positions
@@ -165,14 +165,14 @@ public class SetMenuButtonValues : MonoBehaviour
         // Since we put this at the end, all we have to do is go from the end position of the buttons by a 
         // few increments. Also the arrow is to be inclined to itself right now so make sure to incline the point
         // position by half its height value.
-        Vector3 m_position = Get_Button_2_Position();
+        Vector3 position = Get_Button_2_Position();
         // Steps down half a button to the bottom of button 2, then one gap and half an arrow to
         // reach the arrow's center.
-        m_position.y -= m_button_size / 2 + m_arrow_height / 2 + m_space_between_buttons;
+        position.y -= m_button_size / 2 + m_arrow_height / 2 + m_space_between_buttons;
 
         ////////////////////////////////////////////////////
         /// Return the normalized set value of the down arrow button.
-        return m_position;
+        return position;
     }
 
     // Getter for the toppermost position.

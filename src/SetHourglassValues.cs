@@ -15,19 +15,18 @@ public class SetHourglassValues : MonoBehaviour
         // About 100 pixels on a 1080-pixel screen, a fixed share of the height that does not
         // depend on the menu values.
         float button_size = Screen.height * 0.092592f;
-        float arrow_height = button_size;
         GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, button_size);
-        GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, arrow_height);
+        GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, button_size);
 
 
         // Sets icon position
-        float m_position = -0.193209f * menu_width;
+        float position = -0.193209f * menu_width;
         // Sits 0.124444 of the screen height below the top edge, measured from the parent's
         // center.
-        float m_height = Screen.height / 2f - 0.124444f * Screen.height;
+        float height = Screen.height / 2f - 0.124444f * Screen.height;
 
         // set button so it begins above the parent menu object
-        GetComponent<RectTransform>().localPosition = new Vector3(m_position, m_height, 0);
+        GetComponent<RectTransform>().localPosition = new Vector3(position, height, 0);
     }
 
     // Simple update function.

@@ -205,7 +205,7 @@ public class Disc : MonoBehaviour
     /// <summary>
     /// Rebuilds the ring points every frame so inspector edits show live while m_debug is set.
     /// </summary>
-    void Varible_Line()
+    void Rebuild_Static_Lines()
     {
         Initiate_Outside_Ellipse_Vertices();
         m_outside_line.Set_Points(m_outside_vertices);
@@ -219,6 +219,6 @@ public class Disc : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (m_debug) Varible_Line();
+        if (m_debug) Rebuild_Static_Lines();
     }
 }

@@ -283,19 +283,19 @@ public class OrbitManager : MonoBehaviour
         {
             Debug.Log("Find_Pivot : p_last_case == p_actual_case");
         }
-        int l_movement_applied_right = p_last_case;
-        int l_movement_applied_left = p_last_case;
+        int l_index_right = p_last_case;
+        int l_index_left = p_last_case;
         for (int i = 0; i < m_number_of_points; i++)
         {
-            l_movement_applied_right = Right(l_movement_applied_right);
-            if(l_movement_applied_right == p_actual_case)
+            l_index_right = Right(l_index_right);
+            if(l_index_right == p_actual_case)
             {
                 m_turning_right = true;
                 m_pivot = p_actual_case;
                 break;
             }
-            l_movement_applied_left = Left(l_movement_applied_left);
-            if(l_movement_applied_left == p_actual_case)
+            l_index_left = Left(l_index_left);
+            if(l_index_left == p_actual_case)
             {
                 m_turning_right = false;
                 m_pivot = Right(p_actual_case);

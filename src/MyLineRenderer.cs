@@ -190,11 +190,11 @@ public class MyLineRenderer : MonoBehaviour
         float angle = Mathf.Atan2(m_points[p_point + 1].y - m_points[p_point].y,
                                   m_points[p_point + 1].x - m_points[p_point].x);
 
-        float perpAngle1 = Mathf.Sin(angle) * m_width / 2.0f;
-        float perpAngle2 = Mathf.Cos(angle) * m_width / 2.0f;
+        float halfWidthSin = Mathf.Sin(angle) * m_width / 2.0f;
+        float halfWidthCos = Mathf.Cos(angle) * m_width / 2.0f;
 
-        m_mesh_points[p_point * 2] = m_points[p_point] + new Vector3(perpAngle1, -1 * perpAngle2, 0);
-        m_mesh_points[p_point * 2 + 1] = m_points[p_point] + new Vector3(-1 * perpAngle1, perpAngle2, 0);
+        m_mesh_points[p_point * 2] = m_points[p_point] + new Vector3(halfWidthSin, -1 * halfWidthCos, 0);
+        m_mesh_points[p_point * 2 + 1] = m_points[p_point] + new Vector3(-1 * halfWidthSin, halfWidthCos, 0);
 
     }
 
@@ -205,11 +205,11 @@ public class MyLineRenderer : MonoBehaviour
         float angle = Mathf.Atan2(m_points[m_number_points - 1].y - m_points[m_number_points - 2].y,
                                   m_points[m_number_points - 1].x - m_points[m_number_points - 2].x);
 
-        float perpAngle1 = Mathf.Sin(angle) * m_width / 2.0f;
-        float perpAngle2 = Mathf.Cos(angle) * m_width / 2.0f;
+        float halfWidthSin = Mathf.Sin(angle) * m_width / 2.0f;
+        float halfWidthCos = Mathf.Cos(angle) * m_width / 2.0f;
 
-        m_mesh_points[m_mesh_points.Length - 2] = m_points[m_number_points - 1] + new Vector3(perpAngle1, -1 * perpAngle2, 0);
-        m_mesh_points[m_mesh_points.Length - 1] = m_points[m_number_points - 1] + new Vector3(-1 * perpAngle1, perpAngle2, 0);
+        m_mesh_points[m_mesh_points.Length - 2] = m_points[m_number_points - 1] + new Vector3(halfWidthSin, -1 * halfWidthCos, 0);
+        m_mesh_points[m_mesh_points.Length - 1] = m_points[m_number_points - 1] + new Vector3(-1 * halfWidthSin, halfWidthCos, 0);
     }
 
     private void Set_Triangles() {

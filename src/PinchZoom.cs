@@ -19,7 +19,7 @@ public class PinchZoom : MonoBehaviour
     private void Initiate_Initial_Zoom()
     {
         
-        if ((float)Screen.width / (float)Screen.height <= 1.555f)
+        if ((float)Screen.width / Screen.height <= 1.555f)
         {
             m_camera.orthographicSize = Mathf.Clamp(m_ipad_initial_zoom, m_max_zoom_in, m_max_zoom_out);
         }

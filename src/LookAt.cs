@@ -99,11 +99,11 @@ public class LookAt : MonoBehaviour {
         }
     }
     void Set_Panel_Width () {
-        float panel_adjusted_width = m_camera.ScreenToWorldPoint (new Vector3 (Screen.width, 0, 0)).x;
+        float screen_right_edge_x = m_camera.ScreenToWorldPoint (new Vector3 (Screen.width, 0, 0)).x;
         // Mirrors the panel's left edge about the screen's right edge; the world distance between
         // the two gives the panel width.
-        float ScreenWidth_to_panel_adjusted_width = m_camera.ScreenToWorldPoint (new Vector3 (Screen.width - (Screen.width - m_panel.GetComponent<RectTransform> ().position.x) * 2, 0, 0)).x;
-        m_panel_width = panel_adjusted_width - ScreenWidth_to_panel_adjusted_width;
+        float mirrored_panel_edge_x = m_camera.ScreenToWorldPoint (new Vector3 (Screen.width - (Screen.width - m_panel.GetComponent<RectTransform> ().position.x) * 2, 0, 0)).x;
+        m_panel_width = screen_right_edge_x - mirrored_panel_edge_x;
 
         m_audioListener.transform.localPosition = new Vector3 (-m_panel_width / 2, 0, 10);
     }

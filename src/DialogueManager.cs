@@ -99,7 +99,7 @@ public class DialogueManager : MonoBehaviour
         Save_Load_Manager.Save_Data(Between_Scene_Values.m_saved_data);
 
         /*choisi la langue du tutoriel*/
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
             dialogue = dialogue_francais;
 
         /*get le component image de dieu*/

@@ -36,7 +36,7 @@ public class Dialogue_Jesus : MonoBehaviour
     {
 
         // Language code 2 selects the French dialogue.
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             dialogue = dialogue_francais;
         }

@@ -48,7 +48,7 @@ public class God_0 : MonoBehaviour
         Between_Scene_Values.m_saved_data.m_tutorial_0_played = 1;
 
         /*choisi le dialogue en français si choisi en français*/
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
             dialogue = dialogue_francais;
 
         /*get le composent image de dieu*/

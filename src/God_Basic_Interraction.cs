@@ -54,7 +54,7 @@ public class God_Basic_Interraction : MonoBehaviour
             return;
 
         /*choisi le dialogue en français si choisi en français*/
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
             dialogue = dialogue_francais;
 
         /*get le composent image de dieu*/

@@ -14,7 +14,7 @@ public class PopUp_Hints_Language : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             m_popUp_text.text = "Est-ce que tu veux que Jésus te donne des indices?";
             m_popUp_text.fontSize = 65;

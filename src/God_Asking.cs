@@ -88,7 +88,7 @@ public class God_Asking : MonoBehaviour {
         // Runs once per visible character at about 24 per second.
         for (int i = 0; i < dialogueText.text.Length - 25; i++) {
             Rearrange_String (i);
-            yield return new WaitForSeconds (0.041666668f);
+            yield return new WaitForSeconds (1.0f / 24.0f);
         }
 
         Display_Flashing_arrow ();

@@ -125,7 +125,7 @@ public class God_The_End : MonoBehaviour
         for (int i = 0; i < dialogueText.text.Length - 25; i++)
         {
             Rearrange_String(i);
-            yield return new WaitForSecondsRealtime(0.033333335f);
+            yield return new WaitForSecondsRealtime(1.0f / 30.0f);
         }
         if (sentences.Count != 0)
         {

@@ -61,20 +61,20 @@ public class Hint : MonoBehaviour
 
     void Set_Position()
     {
-        float new_position_x;
+        float force_controller_size;
 
         if (Between_Scene_Values.m_saved_data == null)
         {
-            new_position_x = 1.3f; // Default Value
+            force_controller_size = 1.3f; // Default Value
         }
         else
         {
-            new_position_x = Between_Scene_Values.m_saved_data.m_force_controller_size;
+            force_controller_size = Between_Scene_Values.m_saved_data.m_force_controller_size;
         }
 
         // Button height follows the controller size and x is kept. With the default 1.3: 1.3 *
         // 216.83333 + 16.08 ≈ 297.96.
-        Vector2 new_position = new Vector2(GetComponent<RectTransform>().anchoredPosition.x, new_position_x * 216.83333f + 16.08f);
+        Vector2 new_position = new Vector2(GetComponent<RectTransform>().anchoredPosition.x, force_controller_size * 216.83333f + 16.08f);
         GetComponent<RectTransform>().anchoredPosition = new_position;
     }
 

@@ -28,7 +28,7 @@ public class Battery_Saver : MonoBehaviour
 			GetComponent<Image>().sprite = m_sprite_active_battery_saver;
 
 			// Language 2 shows the French text; every other value falls back to English.
-			if(Between_Scene_Values.m_saved_data.m_language == 2)
+			if(Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
             {
 				m_FPS_text.text = "30 images par seconde";
 			}
@@ -44,7 +44,7 @@ public class Battery_Saver : MonoBehaviour
 			GetComponent<Image>().sprite = m_sprite_inactive_battery_saver;
 
 
-			if (Between_Scene_Values.m_saved_data.m_language == 2)
+			if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
 			{
 				m_FPS_text.text = "60 images par seconde";
 			}

@@ -21,7 +21,7 @@ public class Lock : MonoBehaviour {
     void Start () {
         m_button = m_button_image.GetComponent<Button> ();
         m_image = m_button_image.GetComponent<Image> ();
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             m_extend_vacation.GetComponent<UnityEngine.UI.Text>().text = "Prolonger les vacances pour débloquer";
             m_extend_vacation.GetComponent<UnityEngine.UI.Text>().fontSize = 46;

@@ -23,7 +23,7 @@ public class Main_Menu_Buttons : MonoBehaviour, IPointerDownHandler, IPointerExi
 
     public void Set_Buttons_Sizes()
     {
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             Vector2 temp_vec = this.GetComponent<RectTransform>().sizeDelta;
             temp_vec.x = m_French_Width;

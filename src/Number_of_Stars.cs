@@ -90,7 +90,7 @@ public class Number_of_Stars : MonoBehaviour
 
         if (m_level == 8) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Antimatière!!!";
                 }
                 else {
@@ -101,7 +101,7 @@ public class Number_of_Stars : MonoBehaviour
 
         else if (m_level == 16) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Étoile à neutrons!!!";
                 }
                 else {
@@ -112,7 +112,7 @@ public class Number_of_Stars : MonoBehaviour
 
         else if (m_level == 32) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou de ver!!!";
                 }
                 else {
@@ -123,7 +123,7 @@ public class Number_of_Stars : MonoBehaviour
 
         else if (m_level == 40) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou noir!!!";
                 }
                 else {

@@ -37,7 +37,7 @@ public class PopUp_Rateus : MonoBehaviour
         }
 
         Deactivate_All_Levels_Buttons();
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             m_would_you_mind.text = "Voudrais-tu prendre une minute pour évaluer notre jeu?";
             m_would_you_mind.fontSize = 64;

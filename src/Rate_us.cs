@@ -46,7 +46,7 @@ public class Rate_us : MonoBehaviour, IPointerDownHandler, IPointerExitHandler, 
     //Because too long in french.
     public void Set_Buttons_Sizes()
     {
-        if (Between_Scene_Values.m_saved_data.m_language == 2)
+        if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             Vector2 size = gameObject.GetComponent<RectTransform>().sizeDelta;
             size.x = m_French_Width;

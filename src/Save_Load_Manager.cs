@@ -220,12 +220,12 @@ public static class Save_Load_Manager
             {
                 if (Application.systemLanguage == SystemLanguage.English)
                 {
-                    l_data.m_language = 1;
+                    l_data.m_language = Between_Scene_Values.s_Language_English;
                 } else
                 {
                     if(Application.systemLanguage == SystemLanguage.French)
                     {
-                        l_data.m_language = 2;
+                        l_data.m_language = Between_Scene_Values.s_Language_French;
                     } else
                     {
                         l_data.m_language = 3;

@@ -24,7 +24,7 @@ public class Scale_Level_Select1 : MonoBehaviour {
         int l_new_font_size;
         // French (2) gets its own curve. At 16:9 it gives 159 against 163 for the other languages,
         // and at 4:3 it gives 126 against 134.
-        if(Between_Scene_Values.m_saved_data.m_language == 2)
+        if(Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French)
         {
             l_new_font_size = (int)(74.25f * m_screen_ratio + 27f);
         } else

@@ -88,7 +88,7 @@ public class Number_of_Stars : MonoBehaviour
         // Reads the saved level again, after the update.
         int l_level = Between_Scene_Values.m_saved_data.Get_Level();
 
-        if (l_level == 8) {
+        if (l_level == (int)E.Level.Antimatter) {
             Deactivate_All_Buttons();
                 if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Antimatière!!!";
@@ -99,7 +99,7 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (l_level == 16) {
+        else if (l_level == (int)E.Level.Neutron_Star) {
             Deactivate_All_Buttons();
                 if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Étoile à neutrons!!!";
@@ -110,7 +110,7 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (l_level == 32) {
+        else if (l_level == (int)E.Level.Wormholes) {
             Deactivate_All_Buttons();
                 if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou de ver!!!";
@@ -121,7 +121,7 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (l_level == 40) {
+        else if (l_level == (int)E.Level.Red_Arrow) {
             Deactivate_All_Buttons();
                 if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou noir!!!";

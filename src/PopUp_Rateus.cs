@@ -20,10 +20,10 @@ public class PopUp_Rateus : MonoBehaviour
         }
 
         bool l_can_play = false;
-        int l_poster_level = Between_Scene_Values.m_saved_data.Get_Level();
+        int l_level = Between_Scene_Values.m_saved_data.Get_Level();
         for (int i = 0; i < m_levels_to_play.Length; i++)
         {
-            if(l_poster_level == m_levels_to_play[i])
+            if(l_level == m_levels_to_play[i])
             {
                 l_can_play = true;
                 break;

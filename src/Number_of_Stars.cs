@@ -85,12 +85,12 @@ public class Number_of_Stars : MonoBehaviour
     /// language 2 picks the French text. Buttons stay disabled while it is shown.
     /// </summary>
     private void Check_if_screaming_God_is_active() {
-        // Local variable that hides the field; it reads the saved level again, after the update.
-        int m_level = Between_Scene_Values.m_saved_data.Get_Level();
+        // Reads the saved level again, after the update.
+        int l_level = Between_Scene_Values.m_saved_data.Get_Level();
 
-        if (m_level == 8) {
+        if (l_level == (int)E.Level.Antimatter) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Antimatière!!!";
                 }
                 else {
@@ -99,9 +99,9 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (m_level == 16) {
+        else if (l_level == (int)E.Level.Neutron_Star) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Étoile à neutrons!!!";
                 }
                 else {
@@ -110,9 +110,9 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (m_level == 32) {
+        else if (l_level == (int)E.Level.Wormholes) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou de ver!!!";
                 }
                 else {
@@ -121,9 +121,9 @@ public class Number_of_Stars : MonoBehaviour
             m_screaming_God.SetActive(true);
         }
 
-        else if (m_level == 40) {
+        else if (l_level == (int)E.Level.Red_Arrow) {
             Deactivate_All_Buttons();
-                if (Between_Scene_Values.m_saved_data.m_language == 2) {
+                if (Between_Scene_Values.m_saved_data.m_language == Between_Scene_Values.s_Language_French) {
                     m_screaming_God.GetComponentInChildren<God_Screaming>().dialogue.sentences[0] = "Trou noir!!!";
                 }
                 else {

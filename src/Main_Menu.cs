@@ -205,7 +205,7 @@ public class Main_Menu : MonoBehaviour {
     public void Credits () {
         Between_Scene_Values.m_credits_clicked_from_main_menu = true;
         // Scene index 63 is loaded for credits, with a flag telling it to return to this menu.
-        m_scene_Fader.Load_Scene ((int)Scene_List.E_THE_END);
+        m_scene_Fader.Load_Scene (63);
     }
 
     public void Tutorial () {
